@@ -1,0 +1,306 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using EvreTix.Common;
+using EvreTix.Model;
+using EvreTix.BLL;
+using EvreTix.Components;
+using EvreTix.BLL.Helper;
+using EvreTix.SQLDAL;
+using System.Collections.Generic;
+
+public partial class User_siteManage_formlist : System.Web.UI.Page
+{
+    B_RebateOrder brebate = new B_RebateOrder();
+    B_User buser = new B_User();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        buser.CheckIsLogin(GetPath());
+        if (!IsPostBack)
+        {
+            Bind();
+        }
+    }
+
+    private DataTable GetDatatable(List<M_RebateOrder> orders, M_UserInfo info)
+    {
+        DataTable dt = new DataTable();
+        dt.Columns.Add(new DataColumn("OrderNo"));
+        dt.Columns.Add(new DataColumn("userid"));
+        dt.Columns.Add(new DataColumn("username"));
+        dt.Columns.Add(new DataColumn("type"));
+        dt.Columns.Add(new DataColumn("state"));
+        dt.Columns.Add(new DataColumn("regdate"));
+        dt.Columns.Add(new DataColumn("Orderdata"));
+        dt.Columns.Add(new DataColumn("profileMoney"));
+        if (orders != null && orders.Count > 0)
+        {
+            foreach (M_RebateOrder order in orders)
+            {
+                DataRow dr = dt.NewRow();
+                dr["OrderNo"] = order.OrderNo;
+                dr["userid"] = order.UserId;
+                if (info.UserID == DataConverter.CLng(order.ParentUser))
+                {
+                    dr["type"] = "下级";
+                    dr["profileMoney"] = order.ParentRebate.ToString() + " 元";
+                }
+                else
+                {
+                    dr["type"] = "下下级";
+                    dr["profileMoney"] = order.ParentPRebate.ToString() + " 元";
+                }
+                if (order.OrderState == 0)
+                {
+                    dr["state"] = "待返";
+                }
+                else if (order.OrderState == 1)
+                {
+                    dr["state"] = "已返";
+                }
+                else
+                {
+                    dr["state"] = "失效";
+                }
+                M_UserInfo userinfo = buser.GetUserByUserID(DataConverter.CLng(order.UserId));
+                if (userinfo != null && userinfo.UserID > 0)
+                {
+                    dr["regdate"] = userinfo.RegTime.ToShortDateString();
+                    dr["username"] = userinfo.UserName != null && userinfo.UserName.Length > 2 ? userinfo.UserName.Substring(2) : userinfo.UserName;
+                }
+                else
+                {
+                    dr["regdate"] = DateTime.Now.ToShortDateString();
+                    dr["username"] = order.UserId;
+                }
+                dr["Orderdata"] = order.OrderData.ToShortDateString();
+                dt.Rows.Add(dr);
+            }
+        }
+        return dt;
+    }
+
+    private void Bind()
+    {
+        M_UserInfo userinfo = buser.GetLogin();
+        string type = Request.QueryString["type"];
+        int day = DataConverter.CLng(Request.QueryString["data"]);
+        DateTime dt = DataConverter.CDate(Request.QueryString["time"]);
+        int t = DataConverter.CLng(Request.QueryString["T"]);
+        DataTable datatable = new DataTable();
+        if (!string.IsNullOrEmpty(type))
+        {
+            if (type == "all")
+            {
+                datatable = GetDatatable(GetAll(userinfo.UserID, day, -1, dt), userinfo);
+            }
+            if (type == "par")
+            {
+                datatable = GetDatatable(GetSe(userinfo.UserID, day, -1, dt), userinfo);
+            }
+            if (type == "nextpar")
+            {
+                datatable = GetDatatable(GetnexSe(userinfo.UserID, day, -1, dt), userinfo);
+            }
+        }
+        else
+        {
+            switch (t)
+            {
+                case 1:
+                    datatable = GetDatatable(GetAll(userinfo.UserID, -3, -1, DateTime.Now), userinfo);
+                    break;
+                case 2:
+                    datatable = GetDatatable(GetAll(userinfo.UserID, -3, 0, DateTime.Now), userinfo);
+                    break;
+                case 3:
+                    datatable = GetDatatable(GetAll(userinfo.UserID, -3, 1, DateTime.Now), userinfo);
+                    break;
+                case 4:
+                    datatable = GetDatatable(GetAll(userinfo.UserID, -3, 2, DateTime.Now), userinfo);
+                    break;
+                case 5:
+                    datatable = GetDatatable(GetSe(userinfo.UserID, -3, -1, DateTime.Now), userinfo);
+                    break;
+                case 6:
+                    datatable = GetDatatable(GetnexSe(userinfo.UserID, -3, -1, DateTime.Now), userinfo);
+                    break;
+                default: break;
+            }
+        }
+        int currpage;
+        int itemp;
+        if (Request.Form["DropDownList1"] != null)
+        {
+            itemp = DataConverter.CLng(Request.Form["DropDownList1"]);
+        }
+        else
+        {
+            itemp = DataConverter.CLng(Request.QueryString["CurrentPage"]);
+        }
+        currpage = itemp;
+        if (currpage <= 0)
+            currpage = 1;
+
+        PagedDataSource objPds = new PagedDataSource();
+        if (datatable != null && datatable.Rows.Count > 0)
+        {
+            datatable.DefaultView.Sort = "Orderdata desc";
+        }
+        objPds.DataSource = datatable.DefaultView;
+        objPds.AllowPaging = true;
+        if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+        {
+            objPds.PageSize = DataConverter.CLng(Request.QueryString["txtPage"]);
+        }
+        if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+        {
+            objPds.PageSize = DataConverter.CLng(Request.Form["txtPage"]);
+        }
+        objPds.CurrentPageIndex = currpage - 1;
+
+        if (datatable != null && objPds.PageSize >= datatable.Rows.Count)
+        {
+            objPds.CurrentPageIndex = 0;
+            currpage = 1;
+        }
+        repf.DataSource = objPds;
+        repf.DataBind();
+        Allnum.Text = datatable.Rows.Count.ToString();
+
+        int _totalPage, _Previouspage, _Nextpage, _LastPage;
+        _totalPage = objPds.PageCount;
+        int m_CurrentPageIndex = objPds.CurrentPageIndex;
+        _Previouspage = currpage - 1;
+        _Nextpage = currpage + 1;
+        _LastPage = _totalPage;
+
+        if (_totalPage <= currpage)
+        {
+            _Nextpage = _totalPage;
+            Downpage.Enabled = false;
+        }
+        else
+        {
+            Downpage.Enabled = true;
+        }
+
+        if (_Previouspage <= 0)
+        {
+            _Previouspage = 0;
+            Nextpage.Enabled = false;
+        }
+        else
+        {
+            Nextpage.Enabled = true;
+        }
+
+        Toppage.Text = "<a href=?Currentpage=" + 0 + "&T=" + t + "&type=" + type + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + ">首页</a>";
+
+        if (Nextpage.Enabled == true)
+        {
+            Nextpage.Text = "<a href=?Currentpage=" + _Previouspage + "&T=" + t + "&type=" + type + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + ">上一页</a>";
+        }
+        else
+        {
+            Nextpage.Text = "上一页";
+        }
+
+        if (Downpage.Enabled == true)
+        {
+            Downpage.Text = "<a href=?Currentpage=" + _Nextpage + "&T=" + t + "&type=" + type + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + ">下一页</a>";
+        }
+        else
+        {
+            Downpage.Text = "下一页";
+        }
+        Endpage.Text = "<a href=?Currentpage=" + _LastPage + "&T=" + t + "&type=" + type + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + ">尾页</a>";
+
+        Nowpage.Text = (currpage).ToString();
+        PageSize.Text = _totalPage.ToString();
+        txtPage.Text = objPds.PageSize.ToString();
+
+        DropDownList1.Items.Clear();
+        for (int i = 1; i <= _totalPage; i++)
+        {
+            DropDownList1.Items.Add(i.ToString());
+        }
+        for (int i = 0; i < DropDownList1.Items.Count; i++)
+        {
+            if (DropDownList1.Items[i].Value == Nowpage.Text)
+            {
+                DropDownList1.SelectedValue = Nowpage.Text;
+                break;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 地推
+    /// </summary>
+    private List<M_RebateOrder> GetSe(int userid, int day, int state, DateTime dt)
+    {
+        List<M_RebateOrder> strOrder = brebate.GetSelectByparentUser(userid, state, day, dt);
+        return strOrder;
+    }
+
+    /// <summary>
+    /// 下下级
+    /// </summary>
+    private List<M_RebateOrder> GetnexSe(int userid, int day, int state, DateTime dt)
+    {
+        List<M_RebateOrder> strOrder = brebate.GetSelectByparentPUser(userid, state, day, dt);
+        return strOrder;
+    }
+
+    /// <summary>
+    /// 合并地推下级和下下级的数据
+    /// </summary>
+    private List<M_RebateOrder> GetAll(int userid, int day, int state, DateTime dt)
+    {
+        List<M_RebateOrder> strOrder = GetSe(userid, day, state, dt);
+        List<M_RebateOrder> strnexOrder = GetnexSe(userid, day, state, dt);
+        if (strOrder == null)
+        {
+            strOrder = new List<M_RebateOrder>();
+        }
+        if (strnexOrder != null && strnexOrder.Count > 0)
+        {
+            foreach (M_RebateOrder model in strnexOrder)
+            {
+                strOrder.Add(model);
+            }
+        }
+        return strOrder;
+    }
+
+    private string GetPath()
+    {
+        string strPath = SiteConfig.SiteInfo.SiteUrl;
+        if (strPath.Substring(strPath.Length - 1, 1) != "/")
+        {
+            strPath += "/";
+        }
+        strPath += "User/siteManage";
+        return strPath;
+    }
+
+
+
+
+    protected void txtPage_TextChanged(object sender, EventArgs e)
+    {
+        ViewState["page"] = "1";
+        Bind();
+    }
+    protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        Bind();
+    }
+}

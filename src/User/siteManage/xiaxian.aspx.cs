@@ -1,0 +1,130 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using EvreTix.BLL;
+using EvreTix.Model;
+using EvreTix.Common;
+using EvreTix.Components;
+
+public partial class User_siteManage_xiaxian : System.Web.UI.Page
+{
+    B_User buser=new B_User();
+    B_Page bpage=new B_Page();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        buser.CheckIsLogin(GetPath());
+        if (!IsPostBack)
+        {
+            M_UserInfo info = buser.GetLogin();
+            if (info != null && info.UserID > 0)
+            {
+                
+                
+                DateTime MyTime = System.DateTime.Now;
+                DateTime dt = DataConverter.CDate(MyTime.ToShortDateString());
+                DataTable users = GetUsernum(info.UserID, 1,dt);
+                int usersecond = GetpaUsernum(users,1,dt);
+                tapasite.Text = users.Rows.Count.ToString();
+                tapasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=1&time=" +dt;
+                tappasite.Text = usersecond.ToString();
+                tappasite.NavigateUrl = "xiaxianDetail.aspx?type=nexpar&day=1&time=" + dt;
+                taallsite.Text = (DataConverter.CLng(tapasite.Text) + usersecond).ToString();
+                taallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=1&time=" +dt;
+
+                //昨天
+                DataTable yesusers = GetUsernum(info.UserID, 1,dt.AddDays(-1));
+                int yesusersecond = GetpaUsernum(yesusers, 1, dt.AddDays(-1));
+                zupasite.Text = yesusers.Rows.Count.ToString();
+                zupasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=1&time=" + dt.AddDays(-1);
+                zuppasite.Text = yesusersecond.ToString();
+                zuppasite.NavigateUrl = "xiaxianDetail.aspx?type=nexpar&day=1&time=" + dt.AddDays(-1);
+                zuallsite.Text = (yesusers.Rows.Count + yesusersecond).ToString();
+                zuallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=1&time=" + dt.AddDays(-1);
+
+                //周
+                DataTable thisusers = GetUsernum(info.UserID, 7, dt.AddDays(-7));
+                int thisusersecond = GetpaUsernum(thisusers, 7, dt.AddDays(-7));
+                sepasite.Text = thisusers.Rows.Count.ToString();
+                sepasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=7&time=" + dt.AddDays(-7);
+                seppasite.Text = thisusersecond.ToString();
+                seppasite.NavigateUrl = "xiaxianDetail.aspx?type=nexpar&day=7&time=" + dt.AddDays(-7);
+                seallsite.Text = (thisusers.Rows.Count + thisusersecond).ToString();
+                seallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=7&time=" + dt.AddDays(-7);
+
+                //月-1
+                DataTable monusers = GetUsernum(info.UserID, -2, DataConverter.CDate(dt.Year + "/" + dt.Month + "/1"));
+                int monusersecond = GetpaUsernum(monusers, -2, DataConverter.CDate(dt.Year + "/" + dt.Month + "/1"));
+                mopasite.Text = monusers.Rows.Count.ToString();
+                mopasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + dt.Month + "/1");
+                moppasite.Text = monusersecond.ToString();
+                moppasite.NavigateUrl = "xiaxianDetail.aspx?type=nexpar&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + dt.Month + "/1");
+                moallsite.Text = (monusers.Rows.Count + monusersecond).ToString();
+                moallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + dt.Month + "/1");
+
+                //月-2
+                DataTable premonusers = GetUsernum(info.UserID, -2, DataConverter.CDate(dt.Year + "/" + (dt.Month - 1) + "/1"));
+                int premonusersecond = GetpaUsernum(premonusers, -2, DataConverter.CDate(dt.Year + "/" + (dt.Month - 1) + "/1"));
+                pmpasite.Text = premonusers.Rows.Count.ToString();
+                pmpasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + (dt.Month - 1) + "/1");
+                pmppasite.Text = premonusersecond.ToString();
+                pmppasite.NavigateUrl = "xiaxianDetail.aspx?type=nexpar&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + (dt.Month - 1) + "/1");
+                pmallsite.Text = (premonusers.Rows.Count + premonusersecond).ToString();
+                pmallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + (dt.Month - 1) + "/1");
+
+                //年
+                DataTable yearuser = GetUsernum(info.UserID, -1, DataConverter.CDate(dt.Year + "/1/1"));
+                int yeariserecond = GetpaUsernum(yearuser,-1, DataConverter.CDate(dt.Year + "/1/1"));
+                yepasite.Text = yearuser.Rows.Count.ToString();
+                yepasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=-1&time=" + DataConverter.CDate(dt.Year + "/1/1");
+                yeppasite.Text = yeariserecond.ToString();
+                yeppasite.NavigateUrl = "xiaxianDetail.aspx?type=nexpar&day=-1&time=" + DataConverter.CDate(dt.Year + "/1/1");
+                yeallsite.Text = (yearuser.Rows.Count + yeariserecond).ToString();
+                yeallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=-1&time=" + DataConverter.CDate(dt.Year + "/1/1");
+
+                //总
+                DataTable alluser = GetUsernum(info.UserID, -3,dt);
+               int alliserecond = GetpaUsernum(alluser, -3, dt);
+                alpasite.Text = alluser.Rows.Count.ToString();
+                alpasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=-3";
+                alppasite.Text = alliserecond.ToString();
+                alppasite.NavigateUrl = "xiaxianDetail.aspx?type=nexpar&day=-3";
+                alallsite.Text = (alluser.Rows.Count + alliserecond).ToString();
+                alallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=-3";
+            }
+        }
+    }
+    private DataTable GetUsernum(int userid,int day,DateTime time)
+    {
+        DataTable dt=bpage.GetSelectByparentUserid(userid,day,time);
+        return dt;
+    }
+    private int GetpaUsernum(DataTable dt,int day,DateTime time)
+    {
+        int num = 0;
+        if (dt != null && dt.Rows.Count > 0)
+        {
+            foreach (DataRow dr in dt.Rows)
+            {
+                DataTable temp = bpage.GetSelectByparentUserid(DataConverter.CLng(dr["userid"]),day,time);
+                num += temp.Rows.Count;
+                
+            }
+        }
+        return num;
+    }
+    private string GetPath()
+    {
+        string path = SiteConfig.SiteInfo.SiteUrl;
+        if (path.Substring(path.Length - 1, 1) != "/")
+        {
+            path = path + "/";
+        }
+        path += "User/siteManage";
+        return path;
+    }
+}

@@ -6,8 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using ZoomLa.BLL;
-using ZoomLa.Model;
+using EvreTix.BLL;
+using EvreTix.Model;
 using System.Xml;
 
 public partial class User_siteManage_cash : System.Web.UI.Page
@@ -80,7 +80,7 @@ public partial class User_siteManage_cash : System.Web.UI.Page
             {
                 if (xmlnode[i].Attributes["type"].Value == "honor")
                 {
-                    money = ZoomLa.Common.DataConverter.CDouble(xmlnode[i].SelectSingleNode("sitecash").InnerText);
+                    money = EvreTix.Common.DataConverter.CDouble(xmlnode[i].SelectSingleNode("sitecash").InnerText);
                     break;
                 }
             }
@@ -94,7 +94,7 @@ public partial class User_siteManage_cash : System.Web.UI.Page
         double balance = info.SiteRebateBalance;
         if (balance >= simMoney)
         {
-            int summoney = ZoomLa.Common.DataConverter.CLng(balance / simMoney);
+            int summoney = EvreTix.Common.DataConverter.CLng(balance / simMoney);
             for (int i = 1; i <= summoney; i++)
             {
                 ListItem lt = new ListItem();
@@ -110,7 +110,7 @@ public partial class User_siteManage_cash : System.Web.UI.Page
     }
     private string GetPath()
     {
-        string SiteUrl = ZoomLa.Components.SiteConfig.SiteInfo.SiteUrl;     //站点URL
+        string SiteUrl = EvreTix.Components.SiteConfig.SiteInfo.SiteUrl;     //站点URL
         if (SiteUrl.Substring(SiteUrl.Length - 1, 1) != "/")
         {
             SiteUrl += "/";
@@ -137,9 +137,9 @@ public partial class User_siteManage_cash : System.Web.UI.Page
     protected void btnLock_Click(object sender, EventArgs e)
     {
         bool flag = false;
-        if (ViewState["id"] != null && ZoomLa.Common.DataConverter.CLng(ViewState["id"]) > 0)
+        if (ViewState["id"] != null && EvreTix.Common.DataConverter.CLng(ViewState["id"]) > 0)
         {
-            int id = ZoomLa.Common.DataConverter.CLng(ViewState["id"]);
+            int id = EvreTix.Common.DataConverter.CLng(ViewState["id"]);
             flag = baccount.GetUpdate(id, 1, txtName.Text.Trim());
         }
         else
@@ -151,7 +151,7 @@ public partial class User_siteManage_cash : System.Web.UI.Page
             m.Account = txtAccount.Text.Trim();
             m.CardID = txtCardID.Text.Trim();
             m.UserId = buser.GetLogin().UserID;
-            m.PayId = ZoomLa.Common.DataConverter.CLng(ddpay.SelectedValue);
+            m.PayId = EvreTix.Common.DataConverter.CLng(ddpay.SelectedValue);
             m.Lock = 1;
             int j = baccount.GetInsert(m);
             flag = j > 0 ? true : false;
@@ -176,16 +176,16 @@ public partial class User_siteManage_cash : System.Web.UI.Page
         M_Accountinfo m = new M_Accountinfo();
         //如果已经添加则修改
         int result = 0;
-        if (ViewState["id"] != null && ZoomLa.Common.DataConverter.CLng(ViewState["id"]) > 0)
+        if (ViewState["id"] != null && EvreTix.Common.DataConverter.CLng(ViewState["id"]) > 0)
         {
-            result = ZoomLa.Common.DataConverter.CLng(ViewState["id"]);
+            result = EvreTix.Common.DataConverter.CLng(ViewState["id"]);
             m = baccount.GetSelect(result);
             m.BankOfDeposit = txtBank.Text.Trim();
             m.NameOfDeposit = txtOfName.Text.Trim();
             m.Name = txtName.Text.Trim();
             m.Account = txtAccount.Text.Trim();
             m.CardID = txtCardID.Text.Trim();
-            m.PayId = ZoomLa.Common.DataConverter.CLng(ddpay.SelectedValue);
+            m.PayId = EvreTix.Common.DataConverter.CLng(ddpay.SelectedValue);
             baccount.GetUpdate(m);    //修改
         }
         else //则添加
@@ -196,15 +196,15 @@ public partial class User_siteManage_cash : System.Web.UI.Page
             m.Account = txtAccount.Text.Trim();
             m.UserId = buser.GetLogin().UserID;
             m.CardID = txtCardID.Text.Trim();
-            m.PayId = ZoomLa.Common.DataConverter.CLng(ddpay.SelectedValue);
-            m.Lock = ZoomLa.Common.DataConverter.CLng(hfLockId.Value);
+            m.PayId = EvreTix.Common.DataConverter.CLng(ddpay.SelectedValue);
+            m.Lock = EvreTix.Common.DataConverter.CLng(hfLockId.Value);
             result = baccount.GetInsert(m);
         }
         return result;
     }
     protected void SubLock_Click(object sender, EventArgs e)
     {
-        if (ZoomLa.Common.DataConverter.CLng(Money.SelectedValue) > 0)
+        if (EvreTix.Common.DataConverter.CLng(Money.SelectedValue) > 0)
         {
             int id = acconinfo();
             M_Accountinfo minfo = baccount.GetSelect(id);
@@ -219,13 +219,13 @@ public partial class User_siteManage_cash : System.Web.UI.Page
                 m.Userid = minfo1.UserID;
                 float Fee = GetPayInfo(minfo);   //手续费比例
                 m.Fee = Fee;
-                m.HonorMoney = ZoomLa.Common.DataConverter.CDouble(Money.SelectedValue) - Fee;
+                m.HonorMoney = EvreTix.Common.DataConverter.CDouble(Money.SelectedValue) - Fee;
 
                 int result = bhonor.GetInsert(m);
                 if (result > 0)
                 {
                     ClientScript.RegisterClientScriptBlock(GetType(), "script", "<script>alert('申请成功,请等待支付!'); window.freash();</script>");                    
-                    buser.UpdateSiteRebatesBalance(minfo1.UserID, minfo1.SiteRebateBalance - ZoomLa.Common.DataConverter.CDouble(Money.SelectedValue));
+                    buser.UpdateSiteRebatesBalance(minfo1.UserID, minfo1.SiteRebateBalance - EvreTix.Common.DataConverter.CDouble(Money.SelectedValue));
                     Bind();
                 }
                 else

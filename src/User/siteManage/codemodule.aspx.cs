@@ -9,7 +9,6 @@ using EvreTix.Common;
 using EvreTix.Model;
 using EvreTix.BLL;
 using EvreTix.Components;
-using EvreTix.BLL.Helper;
 using EvreTix.SQLDAL;
 
 public partial class User_siteManage_codemodule : System.Web.UI.Page

@@ -6,8 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using ZoomLa.Model;
-using ZoomLa.BLL;
+using EvreTix.Model;
+using EvreTix.BLL;
 
 public partial class User_siteManage_codetext : System.Web.UI.Page
 {
@@ -29,11 +29,11 @@ public partial class User_siteManage_codetext : System.Web.UI.Page
 
         if (Request.Form["DropDownList1"] != null)
         {
-            id = ZoomLa.Common.DataConverter.CLng(Request.Form["DropDownList1"]);
+            id = EvreTix.Common.DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            id = ZoomLa.Common.DataConverter.CLng(Request.QueryString["CurrentPage"]);
+            id = EvreTix.Common.DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
         intCurrentPage = id;
         if (intCurrentPage <= 0)
@@ -50,11 +50,11 @@ public partial class User_siteManage_codetext : System.Web.UI.Page
             objPds.AllowPaging = true;
             if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
             {
-                objPds.PageSize = ZoomLa.Common.DataConverter.CLng(Request.QueryString["txtPage"]);
+                objPds.PageSize = EvreTix.Common.DataConverter.CLng(Request.QueryString["txtPage"]);
             }
             if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
             {
-                objPds.PageSize = ZoomLa.Common.DataConverter.CLng(Request.Form["txtPage"]);
+                objPds.PageSize = EvreTix.Common.DataConverter.CLng(Request.Form["txtPage"]);
             }
             objPds.CurrentPageIndex = intCurrentPage - 1;
 
@@ -135,7 +135,7 @@ public partial class User_siteManage_codetext : System.Web.UI.Page
     }
     public string GetUrl(string gid)
     {
-        string SiteUrl = ZoomLa.Components.SiteConfig.SiteInfo.SiteUrl;     //站点URL
+        string SiteUrl = EvreTix.Components.SiteConfig.SiteInfo.SiteUrl;     //站点URL
         M_UserInfo info = buser.GetLogin();
         if (SiteUrl.Substring(SiteUrl.Length - 1, 1) != "/")
         {
@@ -152,10 +152,10 @@ public partial class User_siteManage_codetext : System.Web.UI.Page
     public string GetContent(string gid)
     {
         string str = "";
-        M_SiteTextAdv sint = bsitetext.GetSelect(ZoomLa.Common.DataConverter.CLng(gid));
+        M_SiteTextAdv sint = bsitetext.GetSelect(EvreTix.Common.DataConverter.CLng(gid));
         if (sint != null && sint.Id > 0)
         {
-            string Url = ZoomLa.Components.SiteConfig.SiteInfo.SiteUrl;     //站点URL
+            string Url = EvreTix.Components.SiteConfig.SiteInfo.SiteUrl;     //站点URL
             if (Url.Substring(Url.Length - 1, 1) != "/")
             {
                 Url += "/";
@@ -170,7 +170,7 @@ public partial class User_siteManage_codetext : System.Web.UI.Page
 
     private string GetPath()
     {
-        string SiteUrl = ZoomLa.Components.SiteConfig.SiteInfo.SiteUrl;     //站点URL
+        string SiteUrl = EvreTix.Components.SiteConfig.SiteInfo.SiteUrl;     //站点URL
         if (SiteUrl.Substring(SiteUrl.Length - 1, 1) != "/")
         {
             SiteUrl += "/";

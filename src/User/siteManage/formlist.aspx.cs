@@ -11,7 +11,6 @@ using EvreTix.Common;
 using EvreTix.Model;
 using EvreTix.BLL;
 using EvreTix.Components;
-using EvreTix.BLL.Helper;
 using EvreTix.SQLDAL;
 using System.Collections.Generic;
 

@@ -26,7 +26,7 @@ public partial class User_siteManage_forms : System.Web.UI.Page
             DateTime MyTime = System.DateTime.Now;
             DateTime dt = DataConverter.CDate(MyTime.ToShortDateString());
             List<M_RebateOrder> order = GetSe(info.UserID, 1,dt);
-            List<M_RebateOrder> order2 = GetnexSe(info.UserID, 1, dt.AddDays(-1));
+            List<M_RebateOrder> order2 = GetnexSe(info.UserID, 1, dt);
             torder.NavigateUrl = "formlist.aspx?type=par&data=1&time=" + dt;
             if (order != null)
             {
@@ -61,10 +61,10 @@ public partial class User_siteManage_forms : System.Web.UI.Page
             }
             List<M_RebateOrder> yesorderlist2 = GetnexSe(info.UserID, 1, dt.AddDays(-1));
             zhrprorder.NavigateUrl = "formlist.aspx?type=nextpar&data=1&time=" + dt.AddDays(-1);
-            if (order2 != null)
+            if (yesorderlist2 != null)
             {
-                zhrprorder.Text = order2.Count.ToString();
-                zhrprmoney.Text = GetnexparMoney(order2);
+                zhrprorder.Text = yesorderlist2.Count.ToString();
+                zhrprmoney.Text = GetnexparMoney(yesorderlist2);
             }
             zallmoney.Text = (DataConverter.CDouble(zlblpreorder.Text) + DataConverter.CDouble(zhrprmoney.Text)).ToString();
 

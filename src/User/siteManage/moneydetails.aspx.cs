@@ -10,8 +10,6 @@ using System.Collections.Generic;
 using EvreTix.Components;
 using EvreTix.Model;
 using EvreTix.BLL;
-using EvreTix.BLL.API;
-using EvreTix.BLL.Helper;
 using EvreTix.Common;
 using EvreTix.SQLDAL;
 

@@ -6,8 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using ZoomLa.BLL;
-using ZoomLa.Model;
+using EvreTix.BLL;
+using EvreTix.Model;
 
 public partial class User_siteManage_shoplist : System.Web.UI.Page
 {
@@ -28,7 +28,7 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
     public string GetShop(string sid)
     {
         B_Shopsite bshop = new B_Shopsite();
-        M_Shopsite mshop = bshop.GetSelectById(ZoomLa.Common.DataConverter.CLng(sid));
+        M_Shopsite mshop = bshop.GetSelectById(EvreTix.Common.DataConverter.CLng(sid));
         if (mshop != null && mshop.id>0)
         {
             return mshop.Sname;
@@ -62,18 +62,18 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
 
         if (Request.Form["DropDownList1"] != null)
         {
-            id = ZoomLa.Common.DataConverter.CLng(Request.Form["DropDownList1"]);
+            id = EvreTix.Common.DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            id = ZoomLa.Common.DataConverter.CLng(Request.QueryString["CurrentPage"]);
+            id = EvreTix.Common.DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
         intCurrentPage = id;
         if (intCurrentPage <= 0)
         {
             intCurrentPage = 1;
         }
-        int sid=ZoomLa.Common.DataConverter.CLng(ddlShop.SelectedValue);
+        int sid=EvreTix.Common.DataConverter.CLng(ddlShop.SelectedValue);
         DataTable dt = bsitetext.GetSelectByCon(sid);
 
         PagedDataSource objPds = new PagedDataSource();
@@ -84,11 +84,11 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
             objPds.AllowPaging = true;
             if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
             {
-                objPds.PageSize = ZoomLa.Common.DataConverter.CLng(Request.QueryString["txtPage"]);
+                objPds.PageSize = EvreTix.Common.DataConverter.CLng(Request.QueryString["txtPage"]);
             }
             if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
             {
-                objPds.PageSize = ZoomLa.Common.DataConverter.CLng(Request.Form["txtPage"]);
+                objPds.PageSize = EvreTix.Common.DataConverter.CLng(Request.Form["txtPage"]);
             }
             objPds.CurrentPageIndex = intCurrentPage - 1;
 
@@ -169,7 +169,7 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
     }
     private string GetPath()
     {
-        string SiteUrl = ZoomLa.Components.SiteConfig.SiteInfo.SiteUrl;     //站点URL
+        string SiteUrl = EvreTix.Components.SiteConfig.SiteInfo.SiteUrl;     //站点URL
         if (SiteUrl.Substring(SiteUrl.Length - 1, 1) != "/")
         {
             SiteUrl += "/";

@@ -61,6 +61,10 @@ public partial class User_siteManage_userinfo : System.Web.UI.Page
                 }
                 else
                 {
+                    ubase.UserId = info.UserID;
+                    ubase.TrueName = tbTrueName.Text.Trim();
+                    ubase.Mobile = tbMobile.Text.Trim();
+                    ubase.IDCard = tbIDCard.Text.Trim();
                     buser.AddBase(ubase);
                 }
                 if (!string.IsNullOrEmpty(TxtPassword.Text.Trim()))
@@ -110,6 +114,7 @@ public partial class User_siteManage_userinfo : System.Web.UI.Page
                     {
                         buser.UpdateBase(ubase);
                         info.UserPwd = EvreTix.Common.StringHelper.MD5(TxtPassword.Text.Trim());
+                        buser.UpDateUser(info);
                         buser.SetLoginState(info, "Day");
                         ClientScript.RegisterClientScriptBlock(this.GetType(), "scritp", "<script language=javascript>alert('修改成功,请重新登录!');location.href='/User/login.aspx?returnUrl=" + GetPath() + "'</script>");
                         return;

@@ -1,0 +1,41 @@
+/// <summary>
+/// User_login 的自动生成的部分
+/// </summary>
+public partial class User_login {
+    
+    /// <summary>
+    /// TxtUserName 控件。
+    /// </summary>
+    /// <remarks>
+    /// 自动生成的字段。
+    /// 要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.TextBox TxtUserName;
+    
+    /// <summary>
+    /// TxtPassword 控件。
+    /// </summary>
+    /// <remarks>
+    /// 自动生成的字段。
+    /// 要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.TextBox TxtPassword;
+    
+    /// <summary>
+    /// BtnLogin 控件。
+    /// </summary>
+    /// <remarks>
+    /// 自动生成的字段。
+    /// 要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Button BtnLogin;
+    
+    /// <summary>
+    /// form1 控件。
+    /// </summary>
+    /// <remarks>
+    /// 自动生成的字段。
+    /// 要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+    /// </remarks>
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,40 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="shoplist.aspx.cs" Inherits="User_siteManage_shoplist" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta charset="utf-8" />
+    <title>商家文字广告</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+    <table>
+        <tr><td>商家：<asp:DropDownList ID="ddlShop" runat="server" /> <asp:Button ID="submit" runat="server" Text="查询" OnClick="submit_Click" /></td></tr>
+    </table>
+    <table>
+        <tr><th>广告</th><th>商家</th></tr>
+        <asp:Repeater ID="rep" runat="server">
+            <ItemTemplate>
+                <tr>
+                    <td><a href="ShopDetail.aspx?gid=<%# Eval("Id") %>"><%# Eval("Title") %></a></td>
+                    <td><%# GetShop(Eval("ShopId").ToString()) %></td>
+                </tr>
+            </ItemTemplate>
+        </asp:Repeater>
+    </table>
+    <table>
+        <tr>
+            <td>
+                共 <asp:Label ID="Allnum" runat="server" /> 条记录
+                <asp:Label ID="Toppage" runat="server" />
+                <asp:Label ID="Nextpage" runat="server" />
+                <asp:Label ID="Downpage" runat="server" />
+                <asp:Label ID="Endpage" runat="server" />
+                页次：<asp:Label ID="Nowpage" runat="server" />/<asp:Label ID="PageSize" runat="server" />页
+                <asp:TextBox ID="txtPage" runat="server" AutoPostBack="true" OnTextChanged="txtPage_TextChanged" Width="30" />条/页
+                转到第<asp:DropDownList ID="DropDownList1" runat="server" AutoPostBack="true" OnSelectedIndexChanged="DropDownList1_SelectedIndexChanged" />页
+            </td>
+        </tr>
+    </table>
+    </form>
+</body>
+</html>

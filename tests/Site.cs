@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using Mono.Data.Sqlite;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// 按 start.sh 启动站点的一份副本（自有数据库与端口），测试结束后停止
+/// </summary>
+public class Site : IDisposable
+{
+    public readonly string Root, Url;
+    private readonly Process process;
+
+    public static string Repo
+    {
+        get
+        {
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(repo, "start.sh")))
+                repo = Path.GetDirectoryName(repo.TrimEnd('/'));
+            return repo;
+        }
+    }
+
+    public Site()
+    {
+        string repo = Repo;
+        Root = Path.Combine(Path.GetTempPath(), "evretix-site-" + Guid.NewGuid().ToString("N"));
+        Run("cp", "-r " + Path.Combine(repo, "src") + " " + Root + " && rm -rf " + Root + "/obj " + Root + "/App_Data/*.db && chmod 755 " + Root);
+        var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        Url = "http://localhost:" + port + "/";
+        string config = Path.Combine(Root, "Config", "Site.config");
+        File.WriteAllText(config, File.ReadAllText(config).Replace("http://localhost:8080/", Url));
+        process = Process.Start(new ProcessStartInfo("bash", Path.Combine(repo, "start.sh") + " " + Root) { UseShellExecute = false, RedirectStandardOutput = true });
+        for (int i = 0; ; i++)
+        {
+            try { new Browser(this).Get("User/login.aspx"); break; }
+            catch (WebException) when (i < 120) { System.Threading.Thread.Sleep(1000); }
+        }
+    }
+
+    public static void Run(string file, string args)
+    {
+        Process.Start(new ProcessStartInfo("bash", "-c \"" + file + " " + args + "\"") { UseShellExecute = false }).WaitForExit();
+    }
+
+    /// <summary>
+    /// 在站点数据库执行语句，返回首行首列
+    /// </summary>
+    public object Sql(string sql)
+    {
+        using (var conn = new SqliteConnection("Data Source=" + Path.Combine(Root, "App_Data", "EvreTix.db")))
+        {
+            conn.Open();
+            return new SqliteCommand(sql, conn).ExecuteScalar();
+        }
+    }
+
+    /// <summary>
+    /// 加入会员（密码 123456），返回其 UserID
+    /// </summary>
+    public int AddMember(string name, string columns = "", string values = "")
+    {
+        return Convert.ToInt32(Sql("INSERT INTO Users (UserName, UserPwd, Email" + columns + ") VALUES ('" + name + "', 'E10ADC3949BA59ABBE56E057F20F883E', '" + name + "@example.com'" + values + "); SELECT last_insert_rowid();"));
+    }
+
+    public void Dispose()
+    {
+        Run("kill", "-TERM " + process.Id);
+        process.WaitForExit(10000);
+        Directory.Delete(Root, true);
+    }
+}
+
+[CollectionDefinition("Site")]
+public class SiteCollection : ICollectionFixture<Site> { }
+
+/// <summary>
+/// 像浏览器一样访问站点：保存 Cookie，提交时带上页面表单中的值
+/// </summary>
+public class Browser
+{
+    private readonly Site site;
+    private readonly CookieContainer cookies = new CookieContainer();
+    public string Url, Html;
+
+    public Browser(Site site) { this.site = site; }
+
+    public string Get(string path) { return Send(new Uri(new Uri(site.Url), path).ToString(), null); }
+
+    public string Post(Dictionary<string, string> fields, string button = null)
+    {
+        var form = new Dictionary<string, string>();
+        foreach (Match m in Regex.Matches(Html, "<input\\b[^>]*>"))
+        {
+            string name = Attr(m.Value, "name"), type = Attr(m.Value, "type");
+            if (name != null && type != "submit" && type != "button")
+                form[name] = HttpUtility.HtmlDecode(Attr(m.Value, "value") ?? "");
+        }
+        foreach (Match m in Regex.Matches(Html, "<select\\b[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+        {
+            var options = Regex.Matches(m.Groups[2].Value, "<option[^>]*>").Cast<Match>().Select(o => o.Value).ToList();
+            string chosen = options.FirstOrDefault(o => o.Contains("selected")) ?? options.FirstOrDefault();
+            if (chosen != null) form[m.Groups[1].Value] = HttpUtility.HtmlDecode(Attr(chosen, "value"));
+        }
+        foreach (Match m in Regex.Matches(Html, "<textarea\\b[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+            form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
+        foreach (var f in fields) form[f.Key] = f.Value;
+        if (button != null) form[button] = "x";
+        return Send(Url, string.Join("&", form.Select(f => f.Key + "=" + HttpUtility.UrlEncode(f.Value))));
+    }
+
+    private static string Attr(string tag, string name)
+    {
+        Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
+        return m.Success ? m.Groups[1].Value : null;
+    }
+
+    private string Send(string url, string body)
+    {
+        var request = (HttpWebRequest)WebRequest.Create(url);
+        request.CookieContainer = cookies;
+        request.AllowAutoRedirect = false;
+        if (body != null)
+        {
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded";
+            byte[] bytes = Encoding.UTF8.GetBytes(body);
+            request.GetRequestStream().Write(bytes, 0, bytes.Length);
+        }
+        using (var response = (HttpWebResponse)request.GetResponse())
+        {
+            if ((int)response.StatusCode / 100 == 3)
+                return Send(new Uri(new Uri(url), response.Headers["Location"]).ToString(), null);
+            Url = url;
+            return Html = new StreamReader(response.GetResponseStream(), Encoding.UTF8).ReadToEnd();
+        }
+    }
+
+    public string Login(string name, string password = "123456")
+    {
+        Get("User/login.aspx?returnUrl=" + HttpUtility.UrlEncode(site.Url + "User/siteManage"));
+        return Post(new Dictionary<string, string> { { "TxtUserName", name }, { "TxtPassword", password } }, "BtnLogin");
+    }
+
+    /// <summary>
+    /// 页面弹出的提示
+    /// </summary>
+    public string[] Alerts()
+    {
+        return Regex.Matches(Html, "alert\\('([^']*)'").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+    }
+}

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Web;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -44,10 +43,11 @@ public class Site : IDisposable
         string config = Path.Combine(Root, "Config", "Site.config");
         File.WriteAllText(config, File.ReadAllText(config).Replace("http://localhost:8080/", Url));
         process = Process.Start(new ProcessStartInfo("bash", Path.Combine(repo, "start.sh") + " " + Root) { UseShellExecute = false, RedirectStandardOutput = true });
-        for (int i = 0; ; i++)
+        for (int i = 0; i < 120; i++)
         {
-            try { new Browser(this).Get("User/login.aspx"); break; }
-            catch (WebException) when (i < 120) { System.Threading.Thread.Sleep(1000); }
+            try { if (new Browser(this).Get("User/login.aspx").Contains("TxtUserName")) break; }
+            catch (System.Net.Sockets.SocketException) { }
+            System.Threading.Thread.Sleep(1000);
         }
     }
 
@@ -93,7 +93,7 @@ public class SiteCollection : ICollectionFixture<Site> { }
 public class Browser
 {
     private readonly Site site;
-    private readonly CookieContainer cookies = new CookieContainer();
+    private readonly Dictionary<string, string> cookies = new Dictionary<string, string>();
     public string Url, Html;
 
     public Browser(Site site) { this.site = site; }
@@ -107,19 +107,19 @@ public class Browser
         {
             string name = Attr(m.Value, "name"), type = Attr(m.Value, "type");
             if (name != null && type != "submit" && type != "button")
-                form[name] = HttpUtility.HtmlDecode(Attr(m.Value, "value") ?? "");
+                form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? "");
         }
         foreach (Match m in Regex.Matches(Html, "<select\\b[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
         {
             var options = Regex.Matches(m.Groups[2].Value, "<option[^>]*>").Cast<Match>().Select(o => o.Value).ToList();
             string chosen = options.FirstOrDefault(o => o.Contains("selected")) ?? options.FirstOrDefault();
-            if (chosen != null) form[m.Groups[1].Value] = HttpUtility.HtmlDecode(Attr(chosen, "value"));
+            if (chosen != null) form[m.Groups[1].Value] = WebUtility.HtmlDecode(Attr(chosen, "value"));
         }
         foreach (Match m in Regex.Matches(Html, "<textarea\\b[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-            form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
+            form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
         foreach (var f in fields) form[f.Key] = f.Value;
         if (button != null) form[button] = "x";
-        return Send(Url, string.Join("&", form.Select(f => f.Key + "=" + HttpUtility.UrlEncode(f.Value))));
+        return Send(Url, string.Join("&", form.Select(f => f.Key + "=" + Uri.EscapeDataString(f.Value))));
     }
 
     private static string Attr(string tag, string name)
@@ -130,28 +130,40 @@ public class Browser
 
     private string Send(string url, string body)
     {
-        var request = (HttpWebRequest)WebRequest.Create(url);
-        request.CookieContainer = cookies;
-        request.AllowAutoRedirect = false;
-        if (body != null)
+        var uri = new Uri(url);
+        using (var tcp = new System.Net.Sockets.TcpClient("127.0.0.1", uri.Port))
         {
-            request.Method = "POST";
-            request.ContentType = "application/x-www-form-urlencoded";
-            byte[] bytes = Encoding.UTF8.GetBytes(body);
-            request.GetRequestStream().Write(bytes, 0, bytes.Length);
-        }
-        using (var response = (HttpWebResponse)request.GetResponse())
-        {
-            if ((int)response.StatusCode / 100 == 3)
-                return Send(new Uri(new Uri(url), response.Headers["Location"]).ToString(), null);
+            var stream = tcp.GetStream();
+            byte[] content = Encoding.UTF8.GetBytes(body ?? "");
+            string head = (body == null ? "GET " : "POST ") + uri.PathAndQuery + " HTTP/1.0\r\nHost: " + uri.Authority
+                + "\r\nCookie: " + string.Join("; ", cookies.Select(c => c.Key + "=" + c.Value))
+                + (body == null ? "" : "\r\nContent-Type: application/x-www-form-urlencoded\r\nContent-Length: " + content.Length) + "\r\n\r\n";
+            byte[] request = Encoding.ASCII.GetBytes(head).Concat(content).ToArray();
+            stream.Write(request, 0, request.Length);
+            var buffer = new MemoryStream();
+            stream.CopyTo(buffer);
+            string response = Encoding.UTF8.GetString(buffer.ToArray());
+            int split = response.IndexOf("\r\n\r\n");
+            string[] headers = response.Substring(0, split).Split(new[] { "\r\n" }, StringSplitOptions.None);
+            foreach (string h in headers.Where(h => h.StartsWith("Set-Cookie:", StringComparison.OrdinalIgnoreCase)))
+            {
+                Match m = Regex.Match(h, "^Set-Cookie:\\s*([^=]+)=([^;]*)(.*expires=([^;]+))?", RegexOptions.IgnoreCase);
+                if (m.Groups[4].Success && DateTime.Parse(m.Groups[4].Value, System.Globalization.CultureInfo.InvariantCulture) < DateTime.Now)
+                    cookies.Remove(m.Groups[1].Value);
+                else
+                    cookies[m.Groups[1].Value] = m.Groups[2].Value;
+            }
+            string location = headers.Where(h => h.StartsWith("Location:", StringComparison.OrdinalIgnoreCase)).Select(h => h.Substring(9).Trim()).FirstOrDefault();
+            if (headers[0].Split(' ')[1].StartsWith("3") && location != null)
+                return Send(new Uri(uri, location).ToString(), null);
             Url = url;
-            return Html = new StreamReader(response.GetResponseStream(), Encoding.UTF8).ReadToEnd();
+            return Html = response.Substring(split + 4);
         }
     }
 
     public string Login(string name, string password = "123456")
     {
-        Get("User/login.aspx?returnUrl=" + HttpUtility.UrlEncode(site.Url + "User/siteManage"));
+        Get("User/login.aspx?returnUrl=" + Uri.EscapeDataString(site.Url + "User/siteManage"));
         return Post(new Dictionary<string, string> { { "TxtUserName", name }, { "TxtPassword", password } }, "BtnLogin");
     }
 

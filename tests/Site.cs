@@ -59,9 +59,9 @@ public class Site : IDisposable
     /// <summary>
     /// 在站点数据库执行语句，返回首行首列
     /// </summary>
-    public object Sql(string sql)
+    public object Sql(string sql, string db = "EvreTix.db")
     {
-        using (var conn = new SqliteConnection("Data Source=" + Path.Combine(Root, "App_Data", "EvreTix.db")))
+        using (var conn = new SqliteConnection("Data Source=" + Path.Combine(Root, "App_Data", db)))
         {
             conn.Open();
             return new SqliteCommand(sql, conn).ExecuteScalar();
@@ -102,6 +102,17 @@ public class Browser
 
     public string Post(Dictionary<string, string> fields, string button = null)
     {
+        var form = Form();
+        foreach (var f in fields) form[f.Key] = f.Value;
+        if (button != null) form[button] = "x";
+        return Send(Url, string.Join("&", form.Select(f => f.Key + "=" + Uri.EscapeDataString(f.Value))));
+    }
+
+    /// <summary>
+    /// 页面表单中各字段当前的值
+    /// </summary>
+    public Dictionary<string, string> Form()
+    {
         var form = new Dictionary<string, string>();
         foreach (Match m in Regex.Matches(Html, "<input\\b[^>]*>"))
         {
@@ -117,9 +128,7 @@ public class Browser
         }
         foreach (Match m in Regex.Matches(Html, "<textarea\\b[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
             form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
-        foreach (var f in fields) form[f.Key] = f.Value;
-        if (button != null) form[button] = "x";
-        return Send(Url, string.Join("&", form.Select(f => f.Key + "=" + Uri.EscapeDataString(f.Value))));
+        return form;
     }
 
     private static string Attr(string tag, string name)

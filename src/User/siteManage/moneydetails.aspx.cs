@@ -209,6 +209,7 @@ public partial class User_siteManage_moneydetails : System.Web.UI.Page
         {
             foreach (M_RebateOrder order in orders)
             {
+                if (order.OrderState != 0 && order.OrderState != 1) continue;
                 DataRow dr = dt.NewRow();
                 if (info.UserID == DataConverter.CLng(order.ParentUser))
                 {

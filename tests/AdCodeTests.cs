@@ -69,7 +69,7 @@ public class AdCodeTests
         browser.Get("User/siteManage/codesearch.aspx");
         Assert.Equal(site.Url + "User/siteManage/", browser.Form()["hfurl"]);
         string box = browser.Get("User/siteManage/SearchBox.aspx?w=200&h=22&border=2&bColor=red&bgimg=bg.png&target=_blank&title=%E6%90%9C&bianma=gb2312");
-        Assert.Contains("style=\"width:200px;height:22px;border:2 solid red;\"", box);
+        Assert.Contains("style=\"width:200px;height:22px;border:2px solid red;\"", box);
         Assert.Contains("style='padding-left:8px;background:url(bg.png) repeat-x;'", box);
         Assert.Matches("<title>\\s*搜\\s*</title>", box);
         box = browser.Get("User/siteManage/SearchBox.aspx?w=200&h=22&border=0&bColor=red&bgimg=&target=_self&title=&bianma=gb2312");

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SearchBox.aspx.cs" Inherits="User_siteManage_SearchBox" %>
+<!DOCTYPE html>
 <html>
 <head runat="server">
     <title></title>

@@ -30,7 +30,7 @@ public partial class User_siteManage_SearchBox : System.Web.UI.Page
         //边框
         if (DataConverter.CLng(border) > 0)
         {
-            style += "border:" + border + " solid " + bColor + ";";
+            style += "border:" + border + "px solid " + bColor + ";";
         }
 
         string btnstyle = "padding-left:8px;";

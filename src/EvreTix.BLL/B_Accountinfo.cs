@@ -13,9 +13,12 @@ namespace EvreTix.BLL
             return SqlHelper.GetModel<M_Accountinfo>("SELECT * FROM Accountinfo WHERE id=@id", "@id", id);
         }
 
+        /// <summary>
+        /// 会员最新的账户
+        /// </summary>
         public M_Accountinfo GetSelectByuserId(int userId)
         {
-            return SqlHelper.GetModel<M_Accountinfo>("SELECT * FROM Accountinfo WHERE UserId=@id", "@id", userId);
+            return SqlHelper.GetModel<M_Accountinfo>("SELECT * FROM Accountinfo WHERE UserId=@id ORDER BY id DESC LIMIT 1", "@id", userId);
         }
 
         public int GetInsert(M_Accountinfo account)

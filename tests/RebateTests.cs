@@ -40,24 +40,29 @@ public class RebateTests
         Assert.Equal(new[] { "1", "5", "1", "2", "7" }, new[] { "torder", "tlblpreorder", "thrprorder", "thrprmoney", "allmoney" }.Select(Shown));
         Assert.Equal(new[] { "1", "7", "1", "3", "10" }, new[] { "zorder", "zlblpreorder", "zhrprorder", "zhrprmoney", "zallmoney" }.Select(Shown));
         Assert.Equal(new[] { "2", "7", "28", "48", "120" }, new[] { "ordernum", "pre_money", "money", "Cleared", "reate" }.Select(Shown));
-        string today = Link("thrprorder"), yesterday = Link("zorder");
+        string today = Link("thrprorder"), yesterday = Link("zorder"), week = Link("sorder");
         browser.Get("User/siteManage/" + today);
         Assert.Equal(new[] { "Q1" }, Orders());
         Assert.Matches("<td>Q1</td><td>second</td><td>下下级</td><td>待返</td><td>[\\d/]+</td><td>[\\d/]+</td><td>2 元</td>", browser.Html);
         browser.Get("User/siteManage/" + yesterday);
         Assert.Equal(new[] { "P2" }, Orders());
         Assert.Contains("<td>P2</td><td>direct</td><td>下级</td><td>已返</td>", browser.Html);
+        browser.Get("User/siteManage/" + week + "&txtPage=1");
+        browser.Follow("下一页");
+        Assert.Contains("<span id=\"Nowpage\">2</span>/<span id=\"PageSize\">2</span>", browser.Html);
+        Assert.Contains(Orders().Single(), new[] { "P2", "P3" });
     }
 
     [Fact]
     public void StateAndKindDecideWhichOrdersCount()
     {
-        var cases = new[] { new { page = "formlist.aspx?T=1", orders = "P1 P2 P3 Q1 Q2" }, new { page = "formlist.aspx?T=2", orders = "P1 Q1" }, new { page = "formlist.aspx?T=4", orders = "P3" },
-            new { page = "formlist.aspx?T=5", orders = "P1 P2 P3" }, new { page = "formlist.aspx?T=6", orders = "Q1 Q2" },
-            new { page = "moneydetails.aspx?T=0", orders = "P1 P2 Q1 Q2" }, new { page = "moneydetails.aspx?T=1", orders = "P1 Q1" }, new { page = "moneydetails.aspx?T=2", orders = "P2 Q2" } };
+        var cases = new[] { new { page = "formlist.aspx", link = "全部", orders = "P1 P2 P3 Q1 Q2" }, new { page = "formlist.aspx", link = "待返", orders = "P1 Q1" }, new { page = "formlist.aspx", link = "失效", orders = "P3" },
+            new { page = "formlist.aspx", link = "下级", orders = "P1 P2 P3" }, new { page = "formlist.aspx", link = "下下级", orders = "Q1 Q2" },
+            new { page = "moneydetails.aspx", link = "全部", orders = "P1 P2 Q1 Q2" }, new { page = "moneydetails.aspx", link = "待返", orders = "P1 Q1" }, new { page = "moneydetails.aspx", link = "已返", orders = "P2 Q2" } };
         foreach (var c in cases)
         {
             browser.Get("User/siteManage/" + c.page);
+            browser.Follow(c.link);
             if (c.page.StartsWith("formlist")) Assert.Equal(c.orders, string.Join(" ", Orders()));
             else Assert.Equal(c.orders.Split(' ').Length, Regex.Matches(browser.Html, "<tr><td>订单").Count);
         }

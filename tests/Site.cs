@@ -170,6 +170,15 @@ public class Browser
         }
     }
 
+    /// <summary>
+    /// 打开文字为 text 的链接，href 按浏览器的读法：引号内的全部，无引号时到空白为止
+    /// </summary>
+    public string Follow(string text)
+    {
+        Match m = Regex.Match(Html, "<a href=(?:'([^']*)'|\"([^\"]*)\"|([^\\s>]*))[^>]*>" + text + "</a>");
+        return Send(new Uri(new Uri(Url), WebUtility.HtmlDecode(m.Groups[1].Value + m.Groups[2].Value + m.Groups[3].Value)).ToString(), null);
+    }
+
     public string Login(string name, string password = "123456")
     {
         Get("User/login.aspx?returnUrl=" + Uri.EscapeDataString(site.Url + "User/siteManage"));

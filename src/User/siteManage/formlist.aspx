@@ -8,6 +8,9 @@
 <body>
     <form id="form1" runat="server">
     <table>
+        <tr><td><a href="formlist.aspx?T=1">全部</a> <a href="formlist.aspx?T=2">待返</a> <a href="formlist.aspx?T=3">已返</a> <a href="formlist.aspx?T=4">失效</a> <a href="formlist.aspx?T=5">下级</a> <a href="formlist.aspx?T=6">下下级</a></td></tr>
+    </table>
+    <table>
         <tr><th>订单号</th><th>会员</th><th>级别</th><th>状态</th><th>注册日期</th><th>下单日期</th><th>佣金</th></tr>
         <asp:Repeater ID="repf" runat="server">
             <ItemTemplate>

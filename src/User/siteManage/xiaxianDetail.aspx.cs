@@ -252,10 +252,10 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
         else
         { Nextpage.Enabled = true; }
 
-        Toppage.Text = "<a href=?Currentpage=" + "0" + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + ">首页</a>";
+        Toppage.Text = "<a href='?Currentpage=" + "0" + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>首页</a>";
         if (Nextpage.Enabled == true)
         {
-            Nextpage.Text = "<a href=?Currentpage=" + backnum.ToString() + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + ">上一页</a>";
+            Nextpage.Text = "<a href='?Currentpage=" + backnum.ToString() + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>上一页</a>";
         }
         else
         {
@@ -263,13 +263,13 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
         }
         if (Downpage.Enabled == true)
         {
-            Downpage.Text = "<a href=?Currentpage=" + nextnum.ToString() + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + ">下一页</a>";
+            Downpage.Text = "<a href='?Currentpage=" + nextnum.ToString() + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>下一页</a>";
         }
         else
         {
             Downpage.Text = "下一页";
         }
-        Endpage.Text = "<a href=?Currentpage=" + endnum.ToString() + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + ">尾页</a>";
+        Endpage.Text = "<a href='?Currentpage=" + endnum.ToString() + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>尾页</a>";
         Nowpage.Text = CurrentPage.ToString();
         PageSize.Text = TotalPage.ToString();
         txtPage.Text = pds.PageSize.ToString();

@@ -36,11 +36,13 @@ public class CashTests
         browser.Post(new Dictionary<string, string> { { "txtName", "张三" } }, "btnLock");
         browser.Post(new Dictionary<string, string> { { "Money", "100" }, { "ddpay", "1" }, { "txtBank", "工商银行" }, { "txtOfName", "张三" }, { "txtAccount", "6222000011112222" } }, "SubLock");
         Assert.Equal(new[] { "申请成功,请等待支付!" }, browser.Alerts());
+        Assert.Contains("window.location.href = window.location.href;", browser.Html);
         Assert.Contains("<span id=\"siterabeta\">20</span>", browser.Html);
         Assert.Equal("1|0|98.0|2.0", site.Sql("SELECT Type || '|' || State || '|' || HonorMoney || '|' || Fee FROM Honor h JOIN Users u ON u.UserID=h.Userid WHERE u.UserName='casher'"));
         browser.Get("User/siteManage/cashDetail.aspx");
         Assert.Contains("<td>6222000011112222</td><td>工商银行</td><td>张三</td><td>100</td><td></td><td>申请中</td>", browser.Html);
         browser.Get("User/siteManage/cash.aspx");
+        Assert.Equal(new[] { "帐户余额不足50元" }, Amounts(browser));
         Assert.DoesNotContain("name=\"btnLock\"", browser.Html);
         Assert.Contains("真实姓名已绑定", browser.Html);
         Assert.Matches("name=\"txtName\"[^>]*disabled", browser.Html);

@@ -224,7 +224,7 @@ public partial class User_siteManage_cash : System.Web.UI.Page
                 int result = bhonor.GetInsert(m);
                 if (result > 0)
                 {
-                    ClientScript.RegisterClientScriptBlock(GetType(), "script", "<script>alert('申请成功,请等待支付!'); window.freash();</script>");                    
+                    ClientScript.RegisterClientScriptBlock(GetType(), "script", "<script>alert('申请成功,请等待支付!'); window.location.href = window.location.href;</script>");                    
                     buser.UpdateSiteRebatesBalance(minfo1.UserID, minfo1.SiteRebateBalance - EvreTix.Common.DataConverter.CDouble(Money.SelectedValue));
                     Bind();
                 }

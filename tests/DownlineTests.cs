@@ -32,16 +32,14 @@ public class DownlineTests
             .Select(m => string.Join(" ", m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[5].Value, m.Groups[4].Value.Contains("href") ? "link" : "off")).ToArray();
     }
 
-    string Href(string id) { return System.Net.WebUtility.HtmlDecode(Regex.Match(browser.Html, "id=\"" + id + "\" href=\"([^\"]*)\"").Groups[1].Value); }
-
     [Fact]
     public void CountsLinkToTheMembers()
     {
         browser.Get("User/siteManage/xiaxian.aspx");
         Assert.Equal(new[] { "1", "1", "2", "2", "1", "3" }, new[] { "tapasite", "tappasite", "taallsite", "alpasite", "alppasite", "alallsite" }
             .Select(id => Regex.Match(browser.Html, "id=\"" + id + "\"[^>]*>(\\d+)<").Groups[1].Value));
-        string today = Href("taallsite");
-        browser.Get("User/siteManage/" + Href("alallsite"));
+        string today = browser.Link("taallsite");
+        browser.Get("User/siteManage/" + browser.Link("alallsite"));
         Assert.Equal(new[] { "direct 下级 5 1 link", "old 下级 0 0 link", "second 下下级 1.5 不可见 off" }, Rows().OrderBy(r => r));
         browser.Post(new System.Collections.Generic.Dictionary<string, string> { { "ddtime", "0" } }, "submit");
         Assert.Equal(new[] { "direct 下级 5 1 link", "second 下下级 1.5 不可见 off" }, Rows().OrderBy(r => r));

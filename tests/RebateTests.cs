@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -29,8 +28,6 @@ public class RebateTests
 
     string Shown(string id) { return Regex.Match(browser.Html, "id=\"" + id + "\"[^>]*>([^<]*)<").Groups[1].Value; }
 
-    string Link(string id) { return WebUtility.HtmlDecode(Regex.Match(browser.Html, "id=\"" + id + "\" href=\"([^\"]*)\"").Groups[1].Value).Replace(" ", "%20"); }
-
     string[] Orders() { return Regex.Matches(browser.Html, "<tr><td>(\\w\\d)</td>").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(o => o).ToArray(); }
 
     [Fact]
@@ -40,7 +37,7 @@ public class RebateTests
         Assert.Equal(new[] { "1", "5", "1", "2", "7" }, new[] { "torder", "tlblpreorder", "thrprorder", "thrprmoney", "allmoney" }.Select(Shown));
         Assert.Equal(new[] { "1", "7", "1", "3", "10" }, new[] { "zorder", "zlblpreorder", "zhrprorder", "zhrprmoney", "zallmoney" }.Select(Shown));
         Assert.Equal(new[] { "2", "7", "28", "48", "120" }, new[] { "ordernum", "pre_money", "money", "Cleared", "reate" }.Select(Shown));
-        string today = Link("thrprorder"), yesterday = Link("zorder"), week = Link("sorder");
+        string today = browser.Link("thrprorder"), yesterday = browser.Link("zorder"), week = browser.Link("sorder");
         browser.Get("User/siteManage/" + today);
         Assert.Equal(new[] { "Q1" }, Orders());
         Assert.Matches("<td>Q1</td><td>second</td><td>下下级</td><td>待返</td><td>[\\d/]+</td><td>[\\d/]+</td><td>2 元</td>", browser.Html);

@@ -171,6 +171,14 @@ public class Browser
     }
 
     /// <summary>
+    /// 页面中 id 为 id 的链接地址
+    /// </summary>
+    public string Link(string id)
+    {
+        return WebUtility.HtmlDecode(Regex.Match(Html, "id=\"" + id + "\" href=\"([^\"]*)\"").Groups[1].Value).Replace(" ", "%20");
+    }
+
+    /// <summary>
     /// 打开文字为 text 的链接，href 按浏览器的读法：引号内的全部，无引号时到空白为止
     /// </summary>
     public string Follow(string text)

@@ -45,6 +45,9 @@ public class AdCodeTests
         browser.Post(new Dictionary<string, string> { { "ddlShop", "1" } }, "submit");
         Assert.Equal(new[] { "京东会员", "京东满减" }, Titles());
         Assert.Equal(2, Regex.Matches(browser.Html, "<td>京东</td>").Count);
+        browser.Post(new Dictionary<string, string> { { "__EVENTTARGET", "txtPage" }, { "txtPage", "1" } });
+        browser.Follow("下一页");
+        Assert.Equal(new[] { "京东满减" }, Titles());
 
         browser.Get("User/siteManage/codepic.aspx");
         Assert.Contains("<option value=\"60X468\">60X468</option>", browser.Html);
@@ -76,5 +79,9 @@ public class AdCodeTests
         Assert.Contains("style=\"width:200px;height:22px;\"", box);
         Assert.Contains("style='padding-left:8px;'", box);
         Assert.Matches("<title>\\s*</title>", box);
+        box = browser.Get("User/siteManage/SearchBox.aspx?w=200&h=22&border=1&bColor=red%22&bgimg=&target=_blank%27&title=T%26C&bianma=utf-8");
+        Assert.Contains("target='_blank&#39;'", box);
+        Assert.Contains("border:1px solid red&quot;;\"", box);
+        Assert.Matches("<title>\\s*T&amp;C\\s*</title>", box);
     }
 }

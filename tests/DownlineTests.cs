@@ -43,6 +43,9 @@ public class DownlineTests
         Assert.Equal(new[] { "direct 下级 5 1 link", "old 下级 0 0 link", "second 下下级 1.5 不可见 off" }, Rows().OrderBy(r => r));
         browser.Post(new System.Collections.Generic.Dictionary<string, string> { { "ddtime", "0" } }, "submit");
         Assert.Equal(new[] { "direct 下级 5 1 link", "second 下下级 1.5 不可见 off" }, Rows().OrderBy(r => r));
+        browser.Post(new System.Collections.Generic.Dictionary<string, string> { { "__EVENTTARGET", "txtPage" }, { "txtPage", "0" } });
+        Assert.Equal(2, Rows().Length);
+        Assert.Contains("type=all%27&", browser.Get("User/siteManage/xiaxianDetail.aspx?type=all'&day=-3"));
         browser.Get("User/siteManage/" + today + "&txtPage=1");
         browser.Follow("下一页");
         Assert.Contains("<span id=\"Nowpage\">2</span>/<span id=\"PageSize\">2</span>", browser.Html);
@@ -57,6 +60,9 @@ public class DownlineTests
         Assert.Contains("href=\"?type=par&amp;userid=" + direct + "\">1</a>", browser.Get("User/siteManage/xiaxianDetail.aspx?type=par&day=-3"));
         browser.Get("User/siteManage/xiaxianDetail.aspx?type=par&userid=" + direct);
         Assert.Equal(new[] { "second 下下级 1.5 不可见 off" }, Rows());
+        var other = new Browser(site);
+        other.Login("x_old");
+        Assert.DoesNotContain("<td>second</td>", other.Get("User/siteManage/xiaxianDetail.aspx?type=par&userid=" + direct));
         browser.Get("User/siteManage/xiaxian.aspx");
         Assert.Equal("0", Regex.Match(browser.Html, "id=\"zuppasite\"[^>]*>(\\d+)<").Groups[1].Value);
     }

@@ -48,6 +48,17 @@ public class RebateTests
         browser.Follow("下一页");
         Assert.Contains("<span id=\"Nowpage\">2</span>/<span id=\"PageSize\">2</span>", browser.Html);
         Assert.Contains(Orders().Single(), new[] { "P2", "P3" });
+        Assert.Contains("type=par%27&", browser.Get("User/siteManage/formlist.aspx?type=par'&data=-3"));
+    }
+
+    [Fact]
+    public void OrdersAreListedNewestFirst()
+    {
+        int me = site.AddMember("sorter"), direct = site.AddMember("s_direct");
+        site.Sql("INSERT INTO RebateOrder (OrderNo, UserId, ParentUser, ParentPUser, OrderData) VALUES ('S1', " + direct + ", " + me + ", 0, '2026-09-09 10:00:00'), ('S2', " + direct + ", " + me + ", 0, '2026-10-10 10:00:00')");
+        var sorter = new Browser(site);
+        sorter.Login("sorter");
+        Assert.Equal(new[] { "S2", "S1" }, Regex.Matches(sorter.Get("User/siteManage/formlist.aspx?T=1"), "<tr><td>(S\\d)</td>").Cast<Match>().Select(m => m.Groups[1].Value));
     }
 
     [Fact]

@@ -31,6 +31,7 @@ public class YellowPageTests
         var form = browser.Form();
         Assert.Equal(new[] { "返利", "新标题", "120", "<b>欢迎</b>" }, new[] { form["KeyWords"], form["Title"], form["HeadHeight"], form["TopWords"] });
         Assert.Contains("<div id=\"Preview\">" + code + "</div>", browser.Get("User/siteManage/Preview.aspx?Preview=" + System.Uri.EscapeDataString(code.Substring(1))));
+        Assert.Contains("<div id=\"Preview\">&lt;b&gt;粗体&lt;/b&gt;</div>", browser.Get("User/siteManage/Preview.aspx?Preview=" + System.Uri.EscapeDataString("b>粗体</b>")));
     }
 
     [Fact]

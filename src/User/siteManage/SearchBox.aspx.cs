@@ -23,7 +23,7 @@ public partial class User_siteManage_SearchBox : System.Web.UI.Page
         string style = "width:" + w + "px;height:" + h + "px;";
         if (!string.IsNullOrEmpty(title))
         {
-            this.Page.Header.Title = title;
+            this.Page.Header.Title = HttpUtility.HtmlEncode(title);
             Response.Charset = Request.QueryString["bianma"];
 
         }
@@ -38,7 +38,7 @@ public partial class User_siteManage_SearchBox : System.Web.UI.Page
         {
             btnstyle += "background:url(" + BgImg + ") repeat-x;";
         }
-        string str = "<form action='' method='get' name='form1' target='" + target + "' id='form1'><input type=\"text\" style=\"" + style + "\" >&nbsp;<input type='button' value='搜索' style='" + btnstyle + "'></form>";
+        string str = "<form action='' method='get' name='form1' target='" + HttpUtility.HtmlEncode(target) + "' id='form1'><input type=\"text\" style=\"" + HttpUtility.HtmlEncode(style) + "\" >&nbsp;<input type='button' value='搜索' style='" + HttpUtility.HtmlEncode(btnstyle) + "'></form>";
         search.InnerHtml = str;
     }
 }

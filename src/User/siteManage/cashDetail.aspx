@@ -11,7 +11,7 @@
         <tr><th>申请日期</th><th>帐号</th><th>开户银行</th><th>开户名称</th><th>金额</th><th>手机</th><th>状态</th></tr>
         <asp:Repeater ID="rep" runat="server">
             <ItemTemplate>
-                <tr><td><%# Eval("orderdata") %></td><td><%# Eval("userid") %></td><td><%# Eval("accinfo") %></td><td><%# Eval("accuser") %></td><td><%# Eval("money") %></td><td><%# Eval("mobile") %></td><td><%# Eval("state") %></td></tr>
+                <tr><td><%# Eval("orderdata", "{0:d}") %></td><td><%# Eval("userid") %></td><td><%# Eval("accinfo") %></td><td><%# Eval("accuser") %></td><td><%# Eval("money") %></td><td><%# Eval("mobile") %></td><td><%# Eval("state") %></td></tr>
             </ItemTemplate>
         </asp:Repeater>
     </table>

@@ -31,7 +31,7 @@ public partial class User_siteManage_cashDetail : System.Web.UI.Page
     private DataTable addTable(M_UserInfo info)
     {
         DataTable dt = new DataTable();
-        dt.Columns.Add(new DataColumn("orderdata"));
+        dt.Columns.Add(new DataColumn("orderdata", typeof(DateTime)));
         dt.Columns.Add(new DataColumn("userid"));
         dt.Columns.Add(new DataColumn("accinfo"));
         dt.Columns.Add(new DataColumn("accuser"));
@@ -89,11 +89,11 @@ public partial class User_siteManage_cashDetail : System.Web.UI.Page
         }
         pds.DataSource = dt.DefaultView;
         pds.AllowPaging = true;
-        if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+        if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
         {
             pds.PageSize = DataConverter.CLng(Request.QueryString["txtPage"]);
         }
-        if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+        if (DataConverter.CLng(Request.Form["txtPage"]) > 0)
         {
             pds.PageSize = DataConverter.CLng(Request.Form["txtPage"]);
         }

@@ -72,6 +72,7 @@ public partial class User_siteManage_codemodule : System.Web.UI.Page
             int resultid = bregapi.GetInsert(model);
             if (resultid > 0)
             {
+                hfid.Value = resultid.ToString();
                 ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script>alert('保存成功!');</script>");
             }
             else

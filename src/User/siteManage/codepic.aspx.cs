@@ -75,11 +75,11 @@ public partial class User_siteManage_codepic : System.Web.UI.Page
             pds.DataSource = dt.DefaultView;
 
             pds.AllowPaging = true;//启用分页
-            if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+            if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
             {
                 pds.PageSize = DataConverter.CLng(Request.QueryString["txtPage"]);
             }
-            if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+            if (DataConverter.CLng(Request.Form["txtPage"]) > 0)
             {
                 pds.PageSize = DataConverter.CLng(Request.Form["txtPage"]);
             }

@@ -48,11 +48,11 @@ public partial class User_siteManage_codetext : System.Web.UI.Page
             rep.Visible = true;
             objPds.DataSource = dt.DefaultView;
             objPds.AllowPaging = true;
-            if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+            if (EvreTix.Common.DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
             {
                 objPds.PageSize = EvreTix.Common.DataConverter.CLng(Request.QueryString["txtPage"]);
             }
-            if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+            if (EvreTix.Common.DataConverter.CLng(Request.Form["txtPage"]) > 0)
             {
                 objPds.PageSize = EvreTix.Common.DataConverter.CLng(Request.Form["txtPage"]);
             }

@@ -14,7 +14,7 @@
         <tr><th>订单号</th><th>会员</th><th>级别</th><th>状态</th><th>注册日期</th><th>下单日期</th><th>佣金</th></tr>
         <asp:Repeater ID="repf" runat="server">
             <ItemTemplate>
-                <tr><td><%# Eval("OrderNo") %></td><td><%# Eval("username") %></td><td><%# Eval("type") %></td><td><%# Eval("state") %></td><td><%# Eval("regdate") %></td><td><%# Eval("Orderdata") %></td><td><%# Eval("profileMoney") %></td></tr>
+                <tr><td><%# Eval("OrderNo") %></td><td><%# Eval("username") %></td><td><%# Eval("type") %></td><td><%# Eval("state") %></td><td><%# Eval("regdate") %></td><td><%# Eval("Orderdata", "{0:d}") %></td><td><%# Eval("profileMoney") %></td></tr>
             </ItemTemplate>
         </asp:Repeater>
     </table>

@@ -36,7 +36,7 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
         dt.Columns.Add(new DataColumn("type"));
         dt.Columns.Add(new DataColumn("state"));
         dt.Columns.Add(new DataColumn("regdate"));
-        dt.Columns.Add(new DataColumn("Orderdata"));
+        dt.Columns.Add(new DataColumn("Orderdata", typeof(DateTime)));
         dt.Columns.Add(new DataColumn("profileMoney"));
         if (orders != null && orders.Count > 0)
         {
@@ -154,11 +154,11 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
         }
         objPds.DataSource = datatable.DefaultView;
         objPds.AllowPaging = true;
-        if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+        if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
         {
             objPds.PageSize = DataConverter.CLng(Request.QueryString["txtPage"]);
         }
-        if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+        if (DataConverter.CLng(Request.Form["txtPage"]) > 0)
         {
             objPds.PageSize = DataConverter.CLng(Request.Form["txtPage"]);
         }
@@ -200,11 +200,11 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
             Nextpage.Enabled = true;
         }
 
-        Toppage.Text = "<a href='?Currentpage=" + 0 + "&T=" + t + "&type=" + type + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + "'>首页</a>";
+        Toppage.Text = "<a href='?Currentpage=" + 0 + "&T=" + t + "&type=" + HttpUtility.UrlEncode(type) + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + "'>首页</a>";
 
         if (Nextpage.Enabled == true)
         {
-            Nextpage.Text = "<a href='?Currentpage=" + _Previouspage + "&T=" + t + "&type=" + type + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + "'>上一页</a>";
+            Nextpage.Text = "<a href='?Currentpage=" + _Previouspage + "&T=" + t + "&type=" + HttpUtility.UrlEncode(type) + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + "'>上一页</a>";
         }
         else
         {
@@ -213,13 +213,13 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
 
         if (Downpage.Enabled == true)
         {
-            Downpage.Text = "<a href='?Currentpage=" + _Nextpage + "&T=" + t + "&type=" + type + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + "'>下一页</a>";
+            Downpage.Text = "<a href='?Currentpage=" + _Nextpage + "&T=" + t + "&type=" + HttpUtility.UrlEncode(type) + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + "'>下一页</a>";
         }
         else
         {
             Downpage.Text = "下一页";
         }
-        Endpage.Text = "<a href='?Currentpage=" + _LastPage + "&T=" + t + "&type=" + type + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + "'>尾页</a>";
+        Endpage.Text = "<a href='?Currentpage=" + _LastPage + "&T=" + t + "&type=" + HttpUtility.UrlEncode(type) + "&time=" + dt + "&data=" + day + "&txtPage=" + objPds.PageSize + "'>尾页</a>";
 
         Nowpage.Text = (currpage).ToString();
         PageSize.Text = _totalPage.ToString();

@@ -111,11 +111,11 @@ public partial class User_siteManage_moneydetails : System.Web.UI.Page
         objPds.DataSource = dt.DefaultView;
 
         objPds.AllowPaging = true;
-        if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+        if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
         {
             objPds.PageSize = DataConverter.CLng(Request.QueryString["txtPage"]);
         }
-        if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+        if (DataConverter.CLng(Request.Form["txtPage"]) > 0)
         {
             objPds.PageSize = DataConverter.CLng(Request.Form["txtPage"]);
         }

@@ -51,6 +51,7 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
                 ListItem lt = new ListItem();
                 lt.Value = item.id.ToString();
                 lt.Text = item.Sname;
+                lt.Selected = lt.Value == Request.QueryString["sid"];   //分页链接带回所选商家
                 ddlShop.Items.Add(lt);
             }
         }
@@ -82,11 +83,11 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
             rep.Visible = true;
             objPds.DataSource = dt.DefaultView;
             objPds.AllowPaging = true;
-            if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+            if (EvreTix.Common.DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
             {
                 objPds.PageSize = EvreTix.Common.DataConverter.CLng(Request.QueryString["txtPage"]);
             }
-            if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+            if (EvreTix.Common.DataConverter.CLng(Request.Form["txtPage"]) > 0)
             {
                 objPds.PageSize = EvreTix.Common.DataConverter.CLng(Request.Form["txtPage"]);
             }
@@ -125,10 +126,10 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
             {
                 Nextpage.Enabled = true;
             }
-            Toppage.Text = "<a href=?Currentpage=0&txtPage=" + objPds.PageSize + ">首页</a>";
+            Toppage.Text = "<a href=?Currentpage=0&txtPage=" + objPds.PageSize + "&sid=" + sid + ">首页</a>";
             if (Nextpage.Enabled == true)
             {
-                Nextpage.Text = "<a href=?Currentpage=" + Nextpages + "&txtPage=" + objPds.PageSize + ">上一页</a>";
+                Nextpage.Text = "<a href=?Currentpage=" + Nextpages + "&txtPage=" + objPds.PageSize + "&sid=" + sid + ">上一页</a>";
             }
             else
             {
@@ -136,13 +137,13 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
             }
             if (Downpage.Enabled == true)
             {
-                Downpage.Text = "<a href=?Currentpage=" + overpage + "&txtPage=" + objPds.PageSize + ">下一页</a>";
+                Downpage.Text = "<a href=?Currentpage=" + overpage + "&txtPage=" + objPds.PageSize + "&sid=" + sid + ">下一页</a>";
             }
             else
             {
                 Downpage.Text = "下一页";
             }
-            Endpage.Text = "<a href=?Currentpage=" + totalpages + "&txtPage=" + objPds.PageSize + ">尾页</a>";
+            Endpage.Text = "<a href=?Currentpage=" + totalpages + "&txtPage=" + objPds.PageSize + "&sid=" + sid + ">尾页</a>";
             Nowpage.Text = intCurrentPage.ToString();
             PageSize.Text = pageCount.ToString();
             txtPage.Text = objPds.PageSize.ToString();

@@ -22,7 +22,7 @@
         <tr><th>会员</th><th>注册日期</th><th>级别</th><th>带来佣金</th><th>下线人数</th></tr>
         <asp:Repeater ID="rep" runat="server" OnItemDataBound="rep_ItemDataBound">
             <ItemTemplate>
-                <tr><td><%# Eval("username") %></td><td><%# Eval("regdata") %></td><td><%# Eval("group") %></td><td><%# Eval("money") %></td>
+                <tr><td><%# Eval("username") %></td><td><%# Eval("regdata", "{0:d}") %></td><td><%# Eval("group") %></td><td><%# Eval("money") %></td>
                     <td><asp:HiddenField ID="hfuserid" runat="server" Value='<%# Eval("userid") %>' /><asp:HyperLink ID="hlNexnum" runat="server" Text='<%# Eval("nexnum") %>' /></td></tr>
             </ItemTemplate>
         </asp:Repeater>

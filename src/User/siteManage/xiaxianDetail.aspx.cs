@@ -96,7 +96,7 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
         dt2.Columns.Add(new DataColumn("userid"));
         dt2.Columns.Add(new DataColumn("username"));
         dt2.Columns.Add(new DataColumn("money"));
-        dt2.Columns.Add(new DataColumn("regdata"));
+        dt2.Columns.Add(new DataColumn("regdata", typeof(DateTime)));
         dt2.Columns.Add(new DataColumn("group"));
         if (dt != null && dt.Rows.Count > 0)
         {
@@ -184,7 +184,9 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
         }
         else
         {
-            dt = AddDataTable((GetUsernum(userid, day, DataConverter.CDate(time))),"下下级");
+            //只列出自己下级的下线
+            if (GetUsernum(muser.UserID, -3, DateTime.Now).Select("userid=" + userid).Length > 0)
+                dt = AddDataTable((GetUsernum(userid, day, DataConverter.CDate(time))),"下下级");
         }
         int currentPage = 0;
         if (Request.Form["DropDownList1"] != null)
@@ -209,11 +211,11 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
         pds.DataSource = dt.DefaultView;
 
         pds.AllowPaging = true;//启用分页
-        if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+        if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
         {
             pds.PageSize = DataConverter.CLng(Request.QueryString["txtPage"]);
         }
-        if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+        if (DataConverter.CLng(Request.Form["txtPage"]) > 0)
         {
             pds.PageSize = DataConverter.CLng(Request.Form["txtPage"]);
         }
@@ -252,10 +254,10 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
         else
         { Nextpage.Enabled = true; }
 
-        Toppage.Text = "<a href='?Currentpage=" + "0" + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>首页</a>";
+        Toppage.Text = "<a href='?Currentpage=" + "0" + "&ddt=" + dd + "&type=" + HttpUtility.UrlEncode(type) + "&day=" + day + "&time=" + HttpUtility.UrlEncode(time) + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>首页</a>";
         if (Nextpage.Enabled == true)
         {
-            Nextpage.Text = "<a href='?Currentpage=" + backnum.ToString() + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>上一页</a>";
+            Nextpage.Text = "<a href='?Currentpage=" + backnum.ToString() + "&ddt=" + dd + "&type=" + HttpUtility.UrlEncode(type) + "&day=" + day + "&time=" + HttpUtility.UrlEncode(time) + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>上一页</a>";
         }
         else
         {
@@ -263,13 +265,13 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
         }
         if (Downpage.Enabled == true)
         {
-            Downpage.Text = "<a href='?Currentpage=" + nextnum.ToString() + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>下一页</a>";
+            Downpage.Text = "<a href='?Currentpage=" + nextnum.ToString() + "&ddt=" + dd + "&type=" + HttpUtility.UrlEncode(type) + "&day=" + day + "&time=" + HttpUtility.UrlEncode(time) + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>下一页</a>";
         }
         else
         {
             Downpage.Text = "下一页";
         }
-        Endpage.Text = "<a href='?Currentpage=" + endnum.ToString() + "&ddt=" + dd + "&type=" + type + "&day=" + day + "&time=" + time + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>尾页</a>";
+        Endpage.Text = "<a href='?Currentpage=" + endnum.ToString() + "&ddt=" + dd + "&type=" + HttpUtility.UrlEncode(type) + "&day=" + day + "&time=" + HttpUtility.UrlEncode(time) + "&userid=" + userid + "&txtPage=" + pds.PageSize + "'>尾页</a>";
         Nowpage.Text = CurrentPage.ToString();
         PageSize.Text = TotalPage.ToString();
         txtPage.Text = pds.PageSize.ToString();

@@ -50,4 +50,21 @@ public class PeriodTests
         Assert.Equal("10", string.Join(" ", b.GetSelectByparentUserid(1, 1, T).Rows.Cast<System.Data.DataRow>().Select(r => r["userid"])));
         Assert.Equal(new[] { 2, 3, 4, 6 }, new[] { 7, -2, -1, -3 }.Select(day => b.GetSelectByparentUserid(1, day, T).Rows.Count));
     }
+
+    [Fact]
+    public void LastMonthInJanuaryIsDecemberOfTheYearBefore()
+    {
+        using (var site = new Site("2027-01-15 10:00:00"))
+        {
+            int me = site.AddMember("january"), direct = site.AddMember("j_direct");
+            site.Sql("INSERT INTO Page (UserID, ParentUserID, CreationTime) VALUES (" + direct + ", " + me + ", '2026-12-05 10:00:00');"
+                + "INSERT INTO RebateOrder (OrderNo, UserId, ParentUser, ParentPUser, OrderData) VALUES ('D1', " + direct + ", " + me + ", 0, '2026-12-05 10:00:00')");
+            var browser = new Browser(site);
+            browser.Login("january");
+            browser.Get("User/siteManage/forms.aspx");
+            Assert.Contains("formlist.aspx?type=par&amp;data=-2&amp;time=2026/12/1\">1</a>", browser.Html);
+            Assert.Contains("<td>D1</td>", browser.Get("User/siteManage/" + browser.Link("porder")));
+            Assert.Contains("xiaxianDetail.aspx?type=par&amp;day=-2&amp;time=2026/12/1 0:00:00\">1</a>", browser.Get("User/siteManage/xiaxian.aspx"));
+        }
+    }
 }

@@ -30,7 +30,12 @@ public class Site : IDisposable
         }
     }
 
-    public Site()
+    public Site() : this(null) { }
+
+    /// <summary>
+    /// faketime 不为空时站点的时钟从该时刻起走（libfaketime）
+    /// </summary>
+    internal Site(string faketime)
     {
         string repo = Repo;
         Root = Path.Combine(Path.GetTempPath(), "evretix-site-" + Guid.NewGuid().ToString("N"));
@@ -42,7 +47,13 @@ public class Site : IDisposable
         Url = "http://localhost:" + port + "/";
         string config = Path.Combine(Root, "Config", "Site.config");
         File.WriteAllText(config, File.ReadAllText(config).Replace("http://localhost:8080/", Url));
-        process = Process.Start(new ProcessStartInfo("bash", Path.Combine(repo, "start.sh") + " " + Root) { UseShellExecute = false, RedirectStandardOutput = true });
+        var start = new ProcessStartInfo("bash", Path.Combine(repo, "start.sh") + " " + Root) { UseShellExecute = false, RedirectStandardOutput = true };
+        if (faketime != null)
+        {
+            start.EnvironmentVariables["LD_PRELOAD"] = Directory.GetDirectories("/usr/lib", "*-linux-gnu").Select(d => d + "/faketime/libfaketime.so.1").First(File.Exists);
+            start.EnvironmentVariables["FAKETIME"] = "@" + faketime;
+        }
+        process = Process.Start(start);
         for (int i = 0; i < 120; i++)
         {
             try { if (new Browser(this).Get("User/login.aspx").Contains("TxtUserName")) break; }
@@ -93,7 +104,7 @@ public class SiteCollection : ICollectionFixture<Site> { }
 public class Browser
 {
     private readonly Site site;
-    private readonly Dictionary<string, string> cookies = new Dictionary<string, string>();
+    public readonly Dictionary<string, string> Cookies = new Dictionary<string, string>();
     public string Url, Html;
 
     public Browser(Site site) { this.site = site; }
@@ -145,7 +156,7 @@ public class Browser
             var stream = tcp.GetStream();
             byte[] content = Encoding.UTF8.GetBytes(body ?? "");
             string head = (body == null ? "GET " : "POST ") + uri.PathAndQuery + " HTTP/1.0\r\nHost: " + uri.Authority
-                + "\r\nCookie: " + string.Join("; ", cookies.Select(c => c.Key + "=" + c.Value))
+                + "\r\nCookie: " + string.Join("; ", Cookies.Select(c => c.Key + "=" + c.Value))
                 + (body == null ? "" : "\r\nContent-Type: application/x-www-form-urlencoded\r\nContent-Length: " + content.Length) + "\r\n\r\n";
             byte[] request = Encoding.ASCII.GetBytes(head).Concat(content).ToArray();
             stream.Write(request, 0, request.Length);
@@ -158,9 +169,9 @@ public class Browser
             {
                 Match m = Regex.Match(h, "^Set-Cookie:\\s*([^=]+)=([^;]*)(.*expires=([^;]+))?", RegexOptions.IgnoreCase);
                 if (m.Groups[4].Success && DateTime.Parse(m.Groups[4].Value, System.Globalization.CultureInfo.InvariantCulture) < DateTime.Now)
-                    cookies.Remove(m.Groups[1].Value);
+                    Cookies.Remove(m.Groups[1].Value);
                 else
-                    cookies[m.Groups[1].Value] = m.Groups[2].Value;
+                    Cookies[m.Groups[1].Value] = m.Groups[2].Value;
             }
             string location = headers.Where(h => h.StartsWith("Location:", StringComparison.OrdinalIgnoreCase)).Select(h => h.Substring(9).Trim()).FirstOrDefault();
             if (headers[0].Split(' ')[1].StartsWith("3") && location != null)

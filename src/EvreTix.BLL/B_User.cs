@@ -1,5 +1,6 @@
 using System;
 using System.Web;
+using System.Web.Security;
 using EvreTix.Common;
 using EvreTix.Model;
 using EvreTix.SQLDAL;
@@ -31,12 +32,28 @@ namespace EvreTix.BLL
             if (cookie != null)
             {
                 M_UserInfo info = GetUserByUserID(DataConverter.CLng(cookie["UserID"]));
-                if (info.UserID > 0 && info.UserPwd == cookie["UserPwd"])
+                if (info.UserID > 0 && info.UserPwd == TicketPwd(cookie["Ticket"]))
                 {
                     return info;
                 }
             }
             return new M_UserInfo();
+        }
+
+        /// <summary>
+        /// 登录票据中的密码散列，票据无效或已过期为 null
+        /// </summary>
+        private static string TicketPwd(string value)
+        {
+            try
+            {
+                FormsAuthenticationTicket ticket = FormsAuthentication.Decrypt(value);
+                return ticket == null || ticket.Expired ? null : ticket.UserData;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         /// <summary>
@@ -47,7 +64,8 @@ namespace EvreTix.BLL
             HttpCookie cookie = new HttpCookie("UserState");
             cookie["UserID"] = info.UserID.ToString();
             cookie["LoginName"] = HttpUtility.UrlEncode(info.UserName);
-            cookie["UserPwd"] = info.UserPwd;
+            // 密码散列只在加密的票据中，票据一天后过期
+            cookie["Ticket"] = FormsAuthentication.Encrypt(new FormsAuthenticationTicket(1, info.UserName, DateTime.Now, DateTime.Now.AddDays(1), saveType == "Day", info.UserPwd));
             if (saveType == "Day")
             {
                 cookie.Expires = DateTime.Now.AddDays(1);

@@ -18,6 +18,7 @@ namespace EvreTix.DZNT
         public static UserInfo GetUserByName(string username)
         {
             using (SqliteCommand cmd = Command("SELECT uid, username, password FROM dnt_users WHERE username=@name"))
+            using (cmd.Connection)
             {
                 cmd.Parameters.AddWithValue("@name", username);
                 UserInfo info = new UserInfo();
@@ -41,6 +42,7 @@ namespace EvreTix.DZNT
         public static void ChgPsw(UserInfo info)
         {
             using (SqliteCommand cmd = Command("UPDATE dnt_users SET password=@pwd WHERE uid=@uid"))
+            using (cmd.Connection)
             {
                 cmd.Parameters.AddWithValue("@pwd", info.password);
                 cmd.Parameters.AddWithValue("@uid", info.uid);

@@ -2,6 +2,7 @@ using System;
 using System.Web.UI;
 using EvreTix.BLL;
 using EvreTix.Common;
+using EvreTix.Components;
 using EvreTix.Model;
 
 //会员登录
@@ -18,6 +19,7 @@ public partial class User_login : System.Web.UI.Page
         }
         buser.SetLoginState(info, "Day");
         string returnUrl = Request.QueryString["returnUrl"];
-        Response.Redirect(string.IsNullOrEmpty(returnUrl) ? "/User/siteManage/" : returnUrl);
+        //只转回本站地址
+        Response.Redirect(returnUrl != null && returnUrl.StartsWith(SiteConfig.SiteInfo.SiteUrl.TrimEnd('/') + "/") ? returnUrl : "/User/siteManage/");
     }
 }

@@ -217,7 +217,7 @@ public partial class User_siteManage_cash : System.Web.UI.Page
                 m.State = 0;
                 m.Type = 1;
                 m.Userid = minfo1.UserID;
-                float Fee = GetPayInfo(minfo);   //手续费比例
+                float Fee = (float)(EvreTix.Common.DataConverter.CDouble(Money.SelectedValue) * GetPayInfo(minfo) / 100);   //手续费：金额乘手续费比例（%）
                 m.Fee = Fee;
                 m.HonorMoney = EvreTix.Common.DataConverter.CDouble(Money.SelectedValue) - Fee;
 

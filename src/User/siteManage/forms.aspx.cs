@@ -102,15 +102,15 @@ public partial class User_siteManage_forms : System.Web.UI.Page
             }
             mallmoney.Text = (DataConverter.CDouble(mlblpreorder.Text) + DataConverter.CDouble(mhrprmoney.Text)).ToString();
             //月-2
-            List<M_RebateOrder> pre2monorderlist = GetSe(info.UserID, -2, DataConverter.CDate(dt.Year + "/" + (dt.Month-1) + "/1"));
-            porder.NavigateUrl = "formlist.aspx?type=par&data=-2&time=" + dt.Year + "/" + (dt.Month - 1) + "/1";
+            List<M_RebateOrder> pre2monorderlist = GetSe(info.UserID, -2, DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1"));
+            porder.NavigateUrl = "formlist.aspx?type=par&data=-2&time=" + dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1";
             if (pre2monorderlist != null)
             {
                 porder.Text = pre2monorderlist.Count.ToString();
                 plblpreorder.Text = GetparMoney(pre2monorderlist);
             }
-            List<M_RebateOrder> pre2monorderlist2 = GetnexSe(info.UserID, -2, DataConverter.CDate(dt.Year + "/" + (dt.Month-1) + "/1"));
-            phrprorder.NavigateUrl = "formlist.aspx?type=nextpar&data=-2&time=" + dt.Year + "/" + (dt.Month - 1) + "/1";
+            List<M_RebateOrder> pre2monorderlist2 = GetnexSe(info.UserID, -2, DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1"));
+            phrprorder.NavigateUrl = "formlist.aspx?type=nextpar&data=-2&time=" + dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1";
             if (pre2monorderlist2 != null)
             {
                phrprorder.Text = pre2monorderlist2.Count.ToString();

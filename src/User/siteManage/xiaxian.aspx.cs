@@ -67,14 +67,14 @@ public partial class User_siteManage_xiaxian : System.Web.UI.Page
                 moallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + dt.Month + "/1");
 
                 //月-2
-                DataTable premonusers = GetUsernum(info.UserID, -2, DataConverter.CDate(dt.Year + "/" + (dt.Month - 1) + "/1"));
-                int premonusersecond = GetpaUsernum(premonusers, -2, DataConverter.CDate(dt.Year + "/" + (dt.Month - 1) + "/1"));
+                DataTable premonusers = GetUsernum(info.UserID, -2, DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1"));
+                int premonusersecond = GetpaUsernum(premonusers, -2, DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1"));
                 pmpasite.Text = premonusers.Rows.Count.ToString();
-                pmpasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + (dt.Month - 1) + "/1");
+                pmpasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=-2&time=" + DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1");
                 pmppasite.Text = premonusersecond.ToString();
-                pmppasite.NavigateUrl = "xiaxianDetail.aspx?type=nexpar&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + (dt.Month - 1) + "/1");
+                pmppasite.NavigateUrl = "xiaxianDetail.aspx?type=nexpar&day=-2&time=" + DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1");
                 pmallsite.Text = (premonusers.Rows.Count + premonusersecond).ToString();
-                pmallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + (dt.Month - 1) + "/1");
+                pmallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=-2&time=" + DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1");
 
                 //年
                 DataTable yearuser = GetUsernum(info.UserID, -1, DataConverter.CDate(dt.Year + "/1/1"));

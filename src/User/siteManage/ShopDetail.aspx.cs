@@ -24,12 +24,12 @@ public partial class User_siteManage_ShopDetail : System.Web.UI.Page
             {
                 hftitle.Text = msta.Title;
                 hftitle.NavigateUrl = GetUrl(gid);
-                content.InnerHtml = GetUrlRegar(msta.Content,gid);
+                content.InnerHtml = ReplaceLinks(msta.Content,gid);
             }
         }
     }
 
-    private string GetUrlRegar(string content, int gid)
+    private string ReplaceLinks(string content, int gid)
     {
         //正则替换内容中所有a标签为文字链接地址
         string strpic = System.Text.RegularExpressions.Regex.Replace(content, "href=\"(.*?)\"", "href=\"" + GetUrl(gid) + "\" target='_bank'");

@@ -13,13 +13,13 @@ using EvreTix.Model;
 //站点画图管理
 public partial class User_siteManage_SitePageContent : System.Web.UI.Page
 {
-    protected B_Page pll = new B_Page();
-    protected B_User ull = new B_User();
+    protected B_Page bpage = new B_Page();
+    protected B_User buser = new B_User();
     protected void Page_Load(object sender, EventArgs e)
     {
-        ull.CheckIsLogin(GetPath());
-        M_UserInfo muser = ull.GetLogin();
-        M_Page page = pll.GetSelectByUserID(muser.UserID);
+        buser.CheckIsLogin(GetPath());
+        M_UserInfo muser = buser.GetLogin();
+        M_Page page = bpage.GetSelectByUserID(muser.UserID);
         if (page.ID == 0)
         {
             function.WriteErrMsg("<li>您还未注册黄页！</li>");
@@ -49,8 +49,8 @@ public partial class User_siteManage_SitePageContent : System.Web.UI.Page
     }
     protected void BtnSubmit_Click(object sender, EventArgs e)
     {
-        EvreTix.Model.M_UserInfo muser = ull.GetLogin();
-        M_Page page = pll.GetSelectByUserID(muser.UserID);
+        EvreTix.Model.M_UserInfo muser = buser.GetLogin();
+        M_Page page = bpage.GetSelectByUserID(muser.UserID);
         page.KeyWords = KeyWords.Text;
         page.PageTitle = Title.Text;
         page.Description = Description.Text;
@@ -59,7 +59,7 @@ public partial class User_siteManage_SitePageContent : System.Web.UI.Page
         page.HeadHeight = DataConverter.CLng(HeadHeight.Text);
         page.TopWords = TopWords.Text;
         page.BottonWords = BottonWords.Text;
-        pll.GetUpdate(page);
+        bpage.GetUpdate(page);
         string path = SiteConfig.SiteInfo.SiteUrl;
         if (path.Substring(path.Length - 1, 1) != "/")
         {

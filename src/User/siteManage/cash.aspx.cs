@@ -88,24 +88,24 @@ public partial class User_siteManage_cash : System.Web.UI.Page
 
         return money;
     }
-    private void BindDrop(M_UserInfo info, double simMoney)
+    private void BindDrop(M_UserInfo info, double minMoney)
     {
         Money.Items.Clear();
         double balance = info.SiteRebateBalance;
-        if (balance >= simMoney)
+        if (balance >= minMoney)
         {
-            int summoney = EvreTix.Common.DataConverter.CLng(balance / simMoney);
+            int summoney = EvreTix.Common.DataConverter.CLng(balance / minMoney);
             for (int i = 1; i <= summoney; i++)
             {
                 ListItem lt = new ListItem();
-                lt.Value = (simMoney * i).ToString();
-                lt.Text = (simMoney * i).ToString() + "元";
+                lt.Value = (minMoney * i).ToString();
+                lt.Text = (minMoney * i).ToString() + "元";
                 Money.Items.Add(lt);
             }
         }
         else
         {
-            Money.Items.Add(new ListItem("帐户余额不足" + simMoney + "元", "0"));
+            Money.Items.Add(new ListItem("帐户余额不足" + minMoney + "元", "0"));
         }
     }
     private string GetPath()
@@ -171,7 +171,7 @@ public partial class User_siteManage_cash : System.Web.UI.Page
     /// <summary>
     /// 插入账户,返回id
     /// </summary>
-    private int acconinfo()
+    private int SaveAccount()
     {
         M_Accountinfo m = new M_Accountinfo();
         //如果已经添加则修改
@@ -206,18 +206,18 @@ public partial class User_siteManage_cash : System.Web.UI.Page
     {
         if (EvreTix.Common.DataConverter.CLng(Money.SelectedValue) > 0)
         {
-            int id = acconinfo();
-            M_Accountinfo minfo = baccount.GetSelect(id);
-            if (minfo != null && minfo.id > 0)
+            int id = SaveAccount();
+            M_Accountinfo account = baccount.GetSelect(id);
+            if (account != null && account.id > 0)
             {
-                M_UserInfo minfo1 = buser.GetLogin();
+                M_UserInfo userinfo = buser.GetLogin();
                 M_Honor m = new M_Honor();
                 m.OrderData = DateTime.Now;
                 m.PayData = DateTime.Now;
                 m.State = 0;
                 m.Type = 1;
-                m.Userid = minfo1.UserID;
-                float Fee = (float)(EvreTix.Common.DataConverter.CDouble(Money.SelectedValue) * GetPayInfo(minfo) / 100);   //手续费：金额乘手续费比例（%）
+                m.Userid = userinfo.UserID;
+                float Fee = (float)(EvreTix.Common.DataConverter.CDouble(Money.SelectedValue) * GetPayInfo(account) / 100);   //手续费：金额乘手续费比例（%）
                 m.Fee = Fee;
                 m.HonorMoney = EvreTix.Common.DataConverter.CDouble(Money.SelectedValue) - Fee;
 
@@ -225,7 +225,7 @@ public partial class User_siteManage_cash : System.Web.UI.Page
                 if (result > 0)
                 {
                     ClientScript.RegisterClientScriptBlock(GetType(), "script", "<script>alert('申请成功,请等待支付!'); window.location.href = window.location.href;</script>");                    
-                    buser.UpdateSiteRebatesBalance(minfo1.UserID, minfo1.SiteRebateBalance - EvreTix.Common.DataConverter.CDouble(Money.SelectedValue));
+                    buser.UpdateSiteRebatesBalance(userinfo.UserID, userinfo.SiteRebateBalance - EvreTix.Common.DataConverter.CDouble(Money.SelectedValue));
                     Bind();
                 }
                 else

@@ -107,13 +107,13 @@ public partial class User_siteManage_cashDetail : System.Web.UI.Page
         rep.DataBind();
         Allnum.Text = dt.Rows.Count.ToString();
         int pagecount;
-        int startpage;
+        int backnum;
         int nextpage;
         int downpage;
         int endpage;
         pagecount = pds.PageCount;
         int i = pds.CurrentPageIndex;
-        startpage = CurrentPage - 1;
+        backnum = CurrentPage - 1;
         nextpage = CurrentPage + 1;
         downpage = CurrentPage + 1;
         endpage = pagecount;
@@ -126,9 +126,9 @@ public partial class User_siteManage_cashDetail : System.Web.UI.Page
         {
             Downpage.Enabled = true;
         }
-        if (startpage <= 0)
+        if (backnum <= 0)
         {
-            startpage = 0;
+            backnum = 0;
             Nextpage.Enabled = false;
         }
         else
@@ -138,7 +138,7 @@ public partial class User_siteManage_cashDetail : System.Web.UI.Page
         Toppage.Text = "<a href=?Currentpage=0&txtPage=" + pds.PageSize + ">" + "首页" + "</a>";
         if (Nextpage.Enabled)
         {
-            Nextpage.Text = "<a href=?Currentpage=" + startpage + "&txtPage=" + pds.PageSize + ">" + "上一页" + "</a>";
+            Nextpage.Text = "<a href=?Currentpage=" + backnum + "&txtPage=" + pds.PageSize + ">" + "上一页" + "</a>";
         }
         else
         {

@@ -69,22 +69,22 @@ public partial class User_siteManage_codetext : System.Web.UI.Page
 
             int pageCount;                            //总页数
             int CurrentPageIndex = objPds.CurrentPageIndex;  //当前页
-            int Nextpages = intCurrentPage - 1;   //上一页
-            int overpage = intCurrentPage + 1;   //下一页
+            int backnum = intCurrentPage - 1;   //上一页
+            int nextnum = intCurrentPage + 1;   //下一页
             int totalpages = pageCount = objPds.PageCount;
 
             if (pageCount <= intCurrentPage)
             {
-                overpage = pageCount;
+                nextnum = pageCount;
                 Downpage.Enabled = false;
             }
             else
             {
                 Downpage.Enabled = true;
             }
-            if (Nextpages <= 0)
+            if (backnum <= 0)
             {
-                Nextpages = 0;
+                backnum = 0;
                 Nextpage.Enabled = false;
             }
             else
@@ -94,7 +94,7 @@ public partial class User_siteManage_codetext : System.Web.UI.Page
             Toppage.Text = "<a href=?Currentpage=0&txtPage=" + objPds.PageSize + ">首页</a>";
             if (Nextpage.Enabled == true)
             {
-                Nextpage.Text = "<a href=?Currentpage=" + Nextpages + "&txtPage=" + objPds.PageSize + ">上一页</a>";
+                Nextpage.Text = "<a href=?Currentpage=" + backnum + "&txtPage=" + objPds.PageSize + ">上一页</a>";
             }
             else
             {
@@ -102,7 +102,7 @@ public partial class User_siteManage_codetext : System.Web.UI.Page
             }
             if (Downpage.Enabled == true)
             {
-                Downpage.Text = "<a href=?Currentpage=" + overpage + "&txtPage=" + objPds.PageSize + ">下一页</a>";
+                Downpage.Text = "<a href=?Currentpage=" + nextnum + "&txtPage=" + objPds.PageSize + ">下一页</a>";
             }
             else
             {
@@ -152,8 +152,8 @@ public partial class User_siteManage_codetext : System.Web.UI.Page
     public string GetContent(string gid)
     {
         string str = "";
-        M_SiteTextAdv sint = bsitetext.GetSelect(EvreTix.Common.DataConverter.CLng(gid));
-        if (sint != null && sint.Id > 0)
+        M_SiteTextAdv msta = bsitetext.GetSelect(EvreTix.Common.DataConverter.CLng(gid));
+        if (msta != null && msta.Id > 0)
         {
             string Url = EvreTix.Components.SiteConfig.SiteInfo.SiteUrl;     //站点URL
             if (Url.Substring(Url.Length - 1, 1) != "/")
@@ -162,8 +162,8 @@ public partial class User_siteManage_codetext : System.Web.UI.Page
             }
             M_UserInfo info = buser.GetLogin();
             Url = Url + "Redir.aspx?type=text&uid=" + info.UserID + "&gid=" + gid;
-            string target = sint.LinkTarget == 0 ? "_blank" : "";
-            str = "<a href='" + Url + "' target='" + target + "'>" + sint.Title + "</a>";
+            string target = msta.LinkTarget == 0 ? "_blank" : "";
+            str = "<a href='" + Url + "' target='" + target + "'>" + msta.Title + "</a>";
         }
         return str;
     }

@@ -101,11 +101,11 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
             }
             if (type == "par")
             {
-                datatable = GetDatatable(GetSe(userinfo.UserID, day, -1, dt), userinfo);
+                datatable = GetDatatable(GetparOrders(userinfo.UserID, day, -1, dt), userinfo);
             }
             if (type == "nextpar")
             {
-                datatable = GetDatatable(GetnexSe(userinfo.UserID, day, -1, dt), userinfo);
+                datatable = GetDatatable(GetnexparOrders(userinfo.UserID, day, -1, dt), userinfo);
             }
         }
         else
@@ -125,10 +125,10 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
                     datatable = GetDatatable(GetAll(userinfo.UserID, -3, 2, DateTime.Now), userinfo);
                     break;
                 case 5:
-                    datatable = GetDatatable(GetSe(userinfo.UserID, -3, -1, DateTime.Now), userinfo);
+                    datatable = GetDatatable(GetparOrders(userinfo.UserID, -3, -1, DateTime.Now), userinfo);
                     break;
                 case 6:
-                    datatable = GetDatatable(GetnexSe(userinfo.UserID, -3, -1, DateTime.Now), userinfo);
+                    datatable = GetDatatable(GetnexparOrders(userinfo.UserID, -3, -1, DateTime.Now), userinfo);
                     break;
                 default: break;
             }
@@ -243,19 +243,19 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
     /// <summary>
     /// 地推
     /// </summary>
-    private List<M_RebateOrder> GetSe(int userid, int day, int state, DateTime dt)
+    private List<M_RebateOrder> GetparOrders(int userid, int day, int state, DateTime dt)
     {
-        List<M_RebateOrder> strOrder = brebate.GetSelectByparentUser(userid, state, day, dt);
-        return strOrder;
+        List<M_RebateOrder> orders = brebate.GetSelectByparentUser(userid, state, day, dt);
+        return orders;
     }
 
     /// <summary>
     /// 下下级
     /// </summary>
-    private List<M_RebateOrder> GetnexSe(int userid, int day, int state, DateTime dt)
+    private List<M_RebateOrder> GetnexparOrders(int userid, int day, int state, DateTime dt)
     {
-        List<M_RebateOrder> strOrder = brebate.GetSelectByparentPUser(userid, state, day, dt);
-        return strOrder;
+        List<M_RebateOrder> orders = brebate.GetSelectByparentPUser(userid, state, day, dt);
+        return orders;
     }
 
     /// <summary>
@@ -263,20 +263,20 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
     /// </summary>
     private List<M_RebateOrder> GetAll(int userid, int day, int state, DateTime dt)
     {
-        List<M_RebateOrder> strOrder = GetSe(userid, day, state, dt);
-        List<M_RebateOrder> strnexOrder = GetnexSe(userid, day, state, dt);
-        if (strOrder == null)
+        List<M_RebateOrder> orders = GetparOrders(userid, day, state, dt);
+        List<M_RebateOrder> nexorders = GetnexparOrders(userid, day, state, dt);
+        if (orders == null)
         {
-            strOrder = new List<M_RebateOrder>();
+            orders = new List<M_RebateOrder>();
         }
-        if (strnexOrder != null && strnexOrder.Count > 0)
+        if (nexorders != null && nexorders.Count > 0)
         {
-            foreach (M_RebateOrder model in strnexOrder)
+            foreach (M_RebateOrder model in nexorders)
             {
-                strOrder.Add(model);
+                orders.Add(model);
             }
         }
-        return strOrder;
+        return orders;
     }
 
     private string GetPath()

@@ -25,8 +25,8 @@ public partial class User_siteManage_forms : System.Web.UI.Page
         {
             DateTime MyTime = System.DateTime.Now;
             DateTime dt = DataConverter.CDate(MyTime.ToShortDateString());
-            List<M_RebateOrder> order = GetSe(info.UserID, 1,dt);
-            List<M_RebateOrder> order2 = GetnexSe(info.UserID, 1, dt);
+            List<M_RebateOrder> order = GetparOrders(info.UserID, 1,dt);
+            List<M_RebateOrder> order2 = GetnexparOrders(info.UserID, 1, dt);
             torder.NavigateUrl = "formlist.aspx?type=par&data=1&time=" + dt;
             if (order != null)
             {
@@ -44,22 +44,22 @@ public partial class User_siteManage_forms : System.Web.UI.Page
             lblfOrdernum.Text = (order.Count + order2.Count).ToString();
             hlDetail.NavigateUrl = "formlist.aspx?type=all&data=today&time=" +dt;
             pre_money.InnerHtml = allmoney.Text;
-            List<M_RebateOrder> sarlist = GetSe(info.UserID, 0, dt);
-            List<M_RebateOrder> sarlist2 = GetnexSe(info.UserID, 0,dt);
-            money.InnerHtml = (DataConverter.CDouble(GetparMoney(sarlist)) + DataConverter.CDouble(GetnexparMoney(sarlist2))).ToString();
+            List<M_RebateOrder> allorderlist = GetparOrders(info.UserID, 0, dt);
+            List<M_RebateOrder> allorderlist2 = GetnexparOrders(info.UserID, 0,dt);
+            money.InnerHtml = (DataConverter.CDouble(GetparMoney(allorderlist)) + DataConverter.CDouble(GetnexparMoney(allorderlist2))).ToString();
             Cleared.InnerHtml = Getmoney(info);
             reate.InnerHtml = info.SiteRebateBalance.ToString();
 
 
             //昨天
-            List<M_RebateOrder> yesorderlist = GetSe(info.UserID, 1,dt.AddDays(-1));
+            List<M_RebateOrder> yesorderlist = GetparOrders(info.UserID, 1,dt.AddDays(-1));
             zorder.NavigateUrl = "formlist.aspx?type=par&data=1&time=" + dt.AddDays(-1);
             if (yesorderlist != null)
             {
                 zorder.Text = yesorderlist.Count.ToString();
                 zlblpreorder.Text = GetparMoney(yesorderlist);
             }
-            List<M_RebateOrder> yesorderlist2 = GetnexSe(info.UserID, 1, dt.AddDays(-1));
+            List<M_RebateOrder> yesorderlist2 = GetnexparOrders(info.UserID, 1, dt.AddDays(-1));
             zhrprorder.NavigateUrl = "formlist.aspx?type=nextpar&data=1&time=" + dt.AddDays(-1);
             if (yesorderlist2 != null)
             {
@@ -69,14 +69,14 @@ public partial class User_siteManage_forms : System.Web.UI.Page
             zallmoney.Text = (DataConverter.CDouble(zlblpreorder.Text) + DataConverter.CDouble(zhrprmoney.Text)).ToString();
 
             //周
-            List<M_RebateOrder> thisorderlist = GetSe(info.UserID, 7, dt.AddDays(-7));
+            List<M_RebateOrder> thisorderlist = GetparOrders(info.UserID, 7, dt.AddDays(-7));
             sorder.NavigateUrl = "formlist.aspx?type=par&data=7&time=" + dt.AddDays(-7);
             if (thisorderlist != null)
             {
                 sorder.Text = thisorderlist.Count.ToString();
                 slblpreorder.Text = GetparMoney(thisorderlist);
             }
-            List<M_RebateOrder> thisorderlist2 = GetnexSe(info.UserID, 7, dt.AddDays(-7));
+            List<M_RebateOrder> thisorderlist2 = GetnexparOrders(info.UserID, 7, dt.AddDays(-7));
             shrprorder.NavigateUrl = "formlist.aspx?type=nextpar&data=7&time=" + dt.AddDays(-7);
             if (thisorderlist2 != null)
             {
@@ -86,14 +86,14 @@ public partial class User_siteManage_forms : System.Web.UI.Page
             sallmoney.Text = (DataConverter.CDouble(slblpreorder.Text) + DataConverter.CDouble(shrprmoney.Text)).ToString();
 
             //月-1
-            List<M_RebateOrder> monorderlist = GetSe(info.UserID, -2,DataConverter.CDate(dt.Year + "/" + dt.Month + "/1"));
+            List<M_RebateOrder> monorderlist = GetparOrders(info.UserID, -2,DataConverter.CDate(dt.Year + "/" + dt.Month + "/1"));
             morder.NavigateUrl = "formlist.aspx?type=par&data=-2&time=" + dt.Year + "/" + dt.Month + "/1";
             if (monorderlist != null)
             {
                 morder.Text = monorderlist.Count.ToString();
                 mlblpreorder.Text = GetparMoney(monorderlist);
             }
-            List<M_RebateOrder> monorderlist2 = GetnexSe(info.UserID,-2,DataConverter.CDate(dt.Year+"/"+dt.Month+"/1"));
+            List<M_RebateOrder> monorderlist2 = GetnexparOrders(info.UserID,-2,DataConverter.CDate(dt.Year+"/"+dt.Month+"/1"));
             mhrprorder.NavigateUrl = "formlist.aspx?type=nextpar&data=-2&time=" +dt.Year+"/"+dt.Month+"/1";
             if (monorderlist2 != null)
             {
@@ -102,14 +102,14 @@ public partial class User_siteManage_forms : System.Web.UI.Page
             }
             mallmoney.Text = (DataConverter.CDouble(mlblpreorder.Text) + DataConverter.CDouble(mhrprmoney.Text)).ToString();
             //月-2
-            List<M_RebateOrder> pre2monorderlist = GetSe(info.UserID, -2, DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1"));
+            List<M_RebateOrder> pre2monorderlist = GetparOrders(info.UserID, -2, DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1"));
             porder.NavigateUrl = "formlist.aspx?type=par&data=-2&time=" + dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1";
             if (pre2monorderlist != null)
             {
                 porder.Text = pre2monorderlist.Count.ToString();
                 plblpreorder.Text = GetparMoney(pre2monorderlist);
             }
-            List<M_RebateOrder> pre2monorderlist2 = GetnexSe(info.UserID, -2, DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1"));
+            List<M_RebateOrder> pre2monorderlist2 = GetnexparOrders(info.UserID, -2, DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1"));
             phrprorder.NavigateUrl = "formlist.aspx?type=nextpar&data=-2&time=" + dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1";
             if (pre2monorderlist2 != null)
             {
@@ -118,14 +118,14 @@ public partial class User_siteManage_forms : System.Web.UI.Page
             }
             pallmoney.Text = (DataConverter.CDouble(plblpreorder.Text) + DataConverter.CDouble(phrprmoney.Text)).ToString();
             //年
-            List<M_RebateOrder> yearorderlist = GetSe(info.UserID, -1,DataConverter.CDate(dt.Year +"/1/1"));
+            List<M_RebateOrder> yearorderlist = GetparOrders(info.UserID, -1,DataConverter.CDate(dt.Year +"/1/1"));
             yorder.NavigateUrl ="formlist.aspx?type=par&data=-1&time=" + dt.Year + "/1/1";
             if (yearorderlist != null)
             {
                 yorder.Text = yearorderlist.Count.ToString();
                 ylblpreorder.Text = GetparMoney(yearorderlist);
             }
-            List<M_RebateOrder> yearorderlist2 = GetnexSe(info.UserID, -1, DataConverter.CDate(dt.Year + "/1/1"));
+            List<M_RebateOrder> yearorderlist2 = GetnexparOrders(info.UserID, -1, DataConverter.CDate(dt.Year + "/1/1"));
             yhrprorder.NavigateUrl = "formlist.aspx?type=nextpar&data=-1&time=" + dt.Year + "/1/1";
             if (yearorderlist2 != null)
             {
@@ -148,12 +148,12 @@ public partial class User_siteManage_forms : System.Web.UI.Page
         }
         return money.ToString();
     }
-    private List<M_RebateOrder> GetSe(int userid,int day,DateTime dt) 
+    private List<M_RebateOrder> GetparOrders(int userid,int day,DateTime dt) 
     {
         List<M_RebateOrder> order=bre.GetSelectByparentUser(userid,-1,day,dt);//获取表中你是上级的
         return order;
     }
-    private List<M_RebateOrder> GetnexSe(int userid, int day,DateTime dt) 
+    private List<M_RebateOrder> GetnexparOrders(int userid, int day,DateTime dt) 
     {
         List<M_RebateOrder> order = bre.GetSelectByparentPUser(userid, -1, day,dt);//获取表中你是上上级的
         return order;
@@ -165,9 +165,9 @@ public partial class User_siteManage_forms : System.Web.UI.Page
         double money = 0;
         if (order != null && order.Count > 0)
         {
-            foreach (M_RebateOrder mone in order)
+            foreach (M_RebateOrder item in order)
             {
-                money += mone.ParentRebate;
+                money += item.ParentRebate;
             }
         }
         return money.ToString();
@@ -177,9 +177,9 @@ public partial class User_siteManage_forms : System.Web.UI.Page
         double money = 0;
         if (order != null && order.Count > 0)
         {
-            foreach (M_RebateOrder mone in order)
+            foreach (M_RebateOrder item in order)
             {
-                money += mone.ParentPRebate;
+                money += item.ParentPRebate;
             }
         }
         return money.ToString();

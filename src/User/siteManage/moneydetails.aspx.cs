@@ -42,38 +42,38 @@ public partial class User_siteManage_moneydetails : System.Web.UI.Page
     /// </summary>
     private List<M_RebateOrder> GetAll(int userid, int day, int state, DateTime dt)
     {
-        List<M_RebateOrder> strOrder = GetSe(userid, day, state, dt);
-        List<M_RebateOrder> strnexOrder = GetnexSe(userid, day, state, dt);
-        if (strOrder == null)
+        List<M_RebateOrder> orders = GetparOrders(userid, day, state, dt);
+        List<M_RebateOrder> nexorders = GetnexparOrders(userid, day, state, dt);
+        if (orders == null)
         {
-            strOrder = new List<M_RebateOrder>();
+            orders = new List<M_RebateOrder>();
         }
-        if (strnexOrder != null && strnexOrder.Count > 0)
+        if (nexorders != null && nexorders.Count > 0)
         {
-            foreach (M_RebateOrder model in strnexOrder)
+            foreach (M_RebateOrder model in nexorders)
             {
-                strOrder.Add(model);
+                orders.Add(model);
             }
         }
-        return strOrder;
+        return orders;
     }
 
     /// <summary>
     /// 地推
     /// </summary>
-    private List<M_RebateOrder> GetSe(int userid, int day, int state, DateTime dt)
+    private List<M_RebateOrder> GetparOrders(int userid, int day, int state, DateTime dt)
     {
-        List<M_RebateOrder> strOrder = brebate.GetSelectByparentUser(userid, state, day, dt);
-        return strOrder;
+        List<M_RebateOrder> orders = brebate.GetSelectByparentUser(userid, state, day, dt);
+        return orders;
     }
 
     /// <summary>
     /// 下下级
     /// </summary>
-    private List<M_RebateOrder> GetnexSe(int userid, int day, int state, DateTime dt)
+    private List<M_RebateOrder> GetnexparOrders(int userid, int day, int state, DateTime dt)
     {
-        List<M_RebateOrder> strOrder = brebate.GetSelectByparentPUser(userid, state, day, dt);
-        return strOrder;
+        List<M_RebateOrder> orders = brebate.GetSelectByparentPUser(userid, state, day, dt);
+        return orders;
     }
     private void Bind()
     {

@@ -104,22 +104,22 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
 
             int pageCount;                            //总页数
             int CurrentPageIndex = objPds.CurrentPageIndex;  //当前页
-            int Nextpages = intCurrentPage - 1;   //上一页
-            int overpage = intCurrentPage + 1;   //下一页
+            int backnum = intCurrentPage - 1;   //上一页
+            int nextnum = intCurrentPage + 1;   //下一页
             int totalpages = pageCount = objPds.PageCount;
 
             if (pageCount <= intCurrentPage)
             {
-                overpage = pageCount;
+                nextnum = pageCount;
                 Downpage.Enabled = false;
             }
             else
             {
                 Downpage.Enabled = true;
             }
-            if (Nextpages <= 0)
+            if (backnum <= 0)
             {
-                Nextpages = 0;
+                backnum = 0;
                 Nextpage.Enabled = false;
             }
             else
@@ -129,7 +129,7 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
             Toppage.Text = "<a href=?Currentpage=0&txtPage=" + objPds.PageSize + "&sid=" + sid + ">首页</a>";
             if (Nextpage.Enabled == true)
             {
-                Nextpage.Text = "<a href=?Currentpage=" + Nextpages + "&txtPage=" + objPds.PageSize + "&sid=" + sid + ">上一页</a>";
+                Nextpage.Text = "<a href=?Currentpage=" + backnum + "&txtPage=" + objPds.PageSize + "&sid=" + sid + ">上一页</a>";
             }
             else
             {
@@ -137,7 +137,7 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
             }
             if (Downpage.Enabled == true)
             {
-                Downpage.Text = "<a href=?Currentpage=" + overpage + "&txtPage=" + objPds.PageSize + "&sid=" + sid + ">下一页</a>";
+                Downpage.Text = "<a href=?Currentpage=" + nextnum + "&txtPage=" + objPds.PageSize + "&sid=" + sid + ">下一页</a>";
             }
             else
             {

@@ -45,7 +45,7 @@ public partial class User_siteManage_userinfo : System.Web.UI.Page
             if (checkPws())
             {
                 EvreTix.Model.M_UserInfo info = buser.GetLogin();
-                if (chackemail(info))
+                if (checkEmail(info))
                     return;
                 EvreTix.Common.DataSecurity.StartProcessRequest();
                 string loginName = HttpContext.Current.Request.Cookies["UserState"]["LoginName"];
@@ -71,18 +71,18 @@ public partial class User_siteManage_userinfo : System.Web.UI.Page
                 {
                     if (info.UserPwd != EvreTix.Common.StringHelper.MD5(TxtOldPassword.Text.Trim()))
                     {
-                        ClientScript.RegisterClientScriptBlock(this.GetType(), "scritp", "<script>alert('原密码错误,请重新输入！');</script>");
+                        ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script>alert('原密码错误,请重新输入！');</script>");
                         return;
                     }
 
                     EvreTix.API.ApiAction api = new EvreTix.API.ApiAction();
                     if (EvreTix.Common.DataConverter.CBool(api.data.config.DisCuzz))
                     {
-                        UserInfo Mymodel = UserBll.GetUserByName(info.UserName);
-                        if (!Mymodel.IsNull)
+                        UserInfo forumUser = UserBll.GetUserByName(info.UserName);
+                        if (!forumUser.IsNull)
                         {
-                            Mymodel.password = EvreTix.Common.StringHelper.MD5DZ(TxtPassword.Text.Trim());
-                            UserBll.ChgPsw(Mymodel);
+                            forumUser.password = EvreTix.Common.StringHelper.MD5DZ(TxtPassword.Text.Trim());
+                            UserBll.ChgPsw(forumUser);
                         }
                     }
                     if (EvreTix.Common.DataConverter.CBool(api.data.config.Discuz))
@@ -103,7 +103,7 @@ public partial class User_siteManage_userinfo : System.Web.UI.Page
                             info.UserPwd = EvreTix.Common.StringHelper.MD5(TxtPassword.Text.Trim());
                             buser.UpDateUser(info);
                             buser.SetLoginState(info, "Day");
-                            ClientScript.RegisterClientScriptBlock(this.GetType(), "scritp", "<script language=javascript>alert('修改成功,请重新登录!');</script>");
+                            ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script language=javascript>alert('修改成功,请重新登录!');</script>");
                         }
                         else
                         {
@@ -116,7 +116,7 @@ public partial class User_siteManage_userinfo : System.Web.UI.Page
                         info.UserPwd = EvreTix.Common.StringHelper.MD5(TxtPassword.Text.Trim());
                         buser.UpDateUser(info);
                         buser.SetLoginState(info, "Day");
-                        ClientScript.RegisterClientScriptBlock(this.GetType(), "scritp", "<script language=javascript>alert('修改成功,请重新登录!');location.href='/User/login.aspx?returnUrl=" + GetPath() + "'</script>");
+                        ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script language=javascript>alert('修改成功,请重新登录!');location.href='/User/login.aspx?returnUrl=" + GetPath() + "'</script>");
                         return;
                     }
                 }
@@ -125,7 +125,7 @@ public partial class User_siteManage_userinfo : System.Web.UI.Page
                     bool n = buser.UpDateUser(info);
                     if (n)
                     {
-                        ClientScript.RegisterClientScriptBlock(this.GetType(), "scritp", "<script language=javascript>alert('修改成功!');</script>");
+                        ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script language=javascript>alert('修改成功!');</script>");
                     }
                 }
             }
@@ -140,13 +140,13 @@ public partial class User_siteManage_userinfo : System.Web.UI.Page
         }
         return true;
     }
-    private bool chackemail(EvreTix.Model.M_UserInfo uinfo)
+    private bool checkEmail(EvreTix.Model.M_UserInfo uinfo)
     {
         if (uinfo.Email != txtmail.Text && !EvreTix.Components.SiteConfig.UserConfig.EnableMultiRegPerEmail)
         {
             if (buser.IsExistMail(txtmail.Text.ToString()))
             {
-                ClientScript.RegisterClientScriptBlock(this.GetType(), "scritp", "<script>alert('Email已被他人注册，请输入不同的Email');</script>");
+                ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script>alert('Email已被他人注册，请输入不同的Email');</script>");
                 return true;
             }
         }

@@ -27,7 +27,7 @@ public partial class User_siteManage_xiaxian : System.Web.UI.Page
                 
                 DateTime MyTime = System.DateTime.Now;
                 DateTime dt = DataConverter.CDate(MyTime.ToShortDateString());
-                DataTable users = GetUsernum(info.UserID, 1,dt);
+                DataTable users = GetUsers(info.UserID, 1,dt);
                 int usersecond = GetpaUsernum(users,1,dt);
                 tapasite.Text = users.Rows.Count.ToString();
                 tapasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=1&time=" +dt;
@@ -37,7 +37,7 @@ public partial class User_siteManage_xiaxian : System.Web.UI.Page
                 taallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=1&time=" +dt;
 
                 //昨天
-                DataTable yesusers = GetUsernum(info.UserID, 1,dt.AddDays(-1));
+                DataTable yesusers = GetUsers(info.UserID, 1,dt.AddDays(-1));
                 int yesusersecond = GetpaUsernum(yesusers, 1, dt.AddDays(-1));
                 zupasite.Text = yesusers.Rows.Count.ToString();
                 zupasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=1&time=" + dt.AddDays(-1);
@@ -47,7 +47,7 @@ public partial class User_siteManage_xiaxian : System.Web.UI.Page
                 zuallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=1&time=" + dt.AddDays(-1);
 
                 //周
-                DataTable thisusers = GetUsernum(info.UserID, 7, dt.AddDays(-7));
+                DataTable thisusers = GetUsers(info.UserID, 7, dt.AddDays(-7));
                 int thisusersecond = GetpaUsernum(thisusers, 7, dt.AddDays(-7));
                 sepasite.Text = thisusers.Rows.Count.ToString();
                 sepasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=7&time=" + dt.AddDays(-7);
@@ -57,7 +57,7 @@ public partial class User_siteManage_xiaxian : System.Web.UI.Page
                 seallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=7&time=" + dt.AddDays(-7);
 
                 //月-1
-                DataTable monusers = GetUsernum(info.UserID, -2, DataConverter.CDate(dt.Year + "/" + dt.Month + "/1"));
+                DataTable monusers = GetUsers(info.UserID, -2, DataConverter.CDate(dt.Year + "/" + dt.Month + "/1"));
                 int monusersecond = GetpaUsernum(monusers, -2, DataConverter.CDate(dt.Year + "/" + dt.Month + "/1"));
                 mopasite.Text = monusers.Rows.Count.ToString();
                 mopasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + dt.Month + "/1");
@@ -67,7 +67,7 @@ public partial class User_siteManage_xiaxian : System.Web.UI.Page
                 moallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=-2&time=" + DataConverter.CDate(dt.Year + "/" + dt.Month + "/1");
 
                 //月-2
-                DataTable premonusers = GetUsernum(info.UserID, -2, DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1"));
+                DataTable premonusers = GetUsers(info.UserID, -2, DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1"));
                 int premonusersecond = GetpaUsernum(premonusers, -2, DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1"));
                 pmpasite.Text = premonusers.Rows.Count.ToString();
                 pmpasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=-2&time=" + DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1");
@@ -77,28 +77,28 @@ public partial class User_siteManage_xiaxian : System.Web.UI.Page
                 pmallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=-2&time=" + DataConverter.CDate(dt.AddMonths(-1).Year + "/" + dt.AddMonths(-1).Month + "/1");
 
                 //年
-                DataTable yearuser = GetUsernum(info.UserID, -1, DataConverter.CDate(dt.Year + "/1/1"));
-                int yeariserecond = GetpaUsernum(yearuser,-1, DataConverter.CDate(dt.Year + "/1/1"));
+                DataTable yearuser = GetUsers(info.UserID, -1, DataConverter.CDate(dt.Year + "/1/1"));
+                int yearusersecond = GetpaUsernum(yearuser,-1, DataConverter.CDate(dt.Year + "/1/1"));
                 yepasite.Text = yearuser.Rows.Count.ToString();
                 yepasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=-1&time=" + DataConverter.CDate(dt.Year + "/1/1");
-                yeppasite.Text = yeariserecond.ToString();
+                yeppasite.Text = yearusersecond.ToString();
                 yeppasite.NavigateUrl = "xiaxianDetail.aspx?type=nexpar&day=-1&time=" + DataConverter.CDate(dt.Year + "/1/1");
-                yeallsite.Text = (yearuser.Rows.Count + yeariserecond).ToString();
+                yeallsite.Text = (yearuser.Rows.Count + yearusersecond).ToString();
                 yeallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=-1&time=" + DataConverter.CDate(dt.Year + "/1/1");
 
                 //总
-                DataTable alluser = GetUsernum(info.UserID, -3,dt);
-               int alliserecond = GetpaUsernum(alluser, -3, dt);
+                DataTable alluser = GetUsers(info.UserID, -3,dt);
+               int allusersecond = GetpaUsernum(alluser, -3, dt);
                 alpasite.Text = alluser.Rows.Count.ToString();
                 alpasite.NavigateUrl = "xiaxianDetail.aspx?type=par&day=-3";
-                alppasite.Text = alliserecond.ToString();
+                alppasite.Text = allusersecond.ToString();
                 alppasite.NavigateUrl = "xiaxianDetail.aspx?type=nexpar&day=-3";
-                alallsite.Text = (alluser.Rows.Count + alliserecond).ToString();
+                alallsite.Text = (alluser.Rows.Count + allusersecond).ToString();
                 alallsite.NavigateUrl = "xiaxianDetail.aspx?type=all&day=-3";
             }
         }
     }
-    private DataTable GetUsernum(int userid,int day,DateTime time)
+    private DataTable GetUsers(int userid,int day,DateTime time)
     {
         DataTable dt=bpage.GetSelectByparentUserid(userid,day,time);
         return dt;

@@ -44,13 +44,13 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
         return path;
     }
 
-    private DataTable GetUsernum(int userid, int day, DateTime time)
+    private DataTable GetUsers(int userid, int day, DateTime time)
     {
         DataTable dt = bpage.GetSelectByparentUserid(userid, day, time);
         return dt;
     }
 
-    private DataTable GetpaUsernum(DataTable dt, int day, DateTime time)
+    private DataTable GetpaUsers(DataTable dt, int day, DateTime time)
     {
         DataTable dt1 = dt.Clone();
         dt1.Rows.Clear();
@@ -71,12 +71,12 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
         return dt1;
     }
 
-    private DataTable getAll(int userid, int day, DateTime time)
+    private DataTable GetAll(int userid, int day, DateTime time)
     {
-        DataTable dt1 = GetUsernum(userid, day, time);
+        DataTable dt1 = GetUsers(userid, day, time);
         DataTable dt2 = AddDataTable(dt1, "下级");
 
-        DataTable dt3 = GetpaUsernum(dt1, day, time);
+        DataTable dt3 = GetpaUsers(dt1, day, time);
         DataTable dt4 = AddDataTable(dt3, "下下级");
 
         if (dt4 != null && dt4.Rows.Count > 0)
@@ -170,23 +170,23 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
         {
             if (!string.IsNullOrEmpty(type) && type == "all")
             {
-                dt = getAll(muser.UserID, day, DataConverter.CDate(time));
+                dt = GetAll(muser.UserID, day, DataConverter.CDate(time));
             }
             if (!string.IsNullOrEmpty(type) && type == "par")
             {
-                dt = AddDataTable(GetUsernum(muser.UserID, day, DataConverter.CDate(time)), "下级");
+                dt = AddDataTable(GetUsers(muser.UserID, day, DataConverter.CDate(time)), "下级");
             }
             if (!string.IsNullOrEmpty(type) && type == "nexpar")
             {
-                DataTable dt1 = GetUsernum(muser.UserID, day, DataConverter.CDate(time));
-                dt = AddDataTable(GetpaUsernum(dt1, day, DataConverter.CDate(time)), "下下级");
+                DataTable dt1 = GetUsers(muser.UserID, day, DataConverter.CDate(time));
+                dt = AddDataTable(GetpaUsers(dt1, day, DataConverter.CDate(time)), "下下级");
             }
         }
         else
         {
             //只列出自己下级的下线
-            if (GetUsernum(muser.UserID, -3, DateTime.Now).Select("userid=" + userid).Length > 0)
-                dt = AddDataTable((GetUsernum(userid, day, DataConverter.CDate(time))),"下下级");
+            if (GetUsers(muser.UserID, -3, DateTime.Now).Select("userid=" + userid).Length > 0)
+                dt = AddDataTable((GetUsers(userid, day, DataConverter.CDate(time))),"下下级");
         }
         int currentPage = 0;
         if (Request.Form["DropDownList1"] != null)

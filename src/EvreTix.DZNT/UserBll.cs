@@ -31,7 +31,6 @@ namespace EvreTix.DZNT
                         info.password = reader.GetString(2);
                     }
                 }
-                cmd.Connection.Close();
                 return info;
             }
         }
@@ -47,7 +46,6 @@ namespace EvreTix.DZNT
                 cmd.Parameters.AddWithValue("@pwd", info.password);
                 cmd.Parameters.AddWithValue("@uid", info.uid);
                 cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
             }
         }
     }

@@ -32,8 +32,7 @@ public partial class User_siteManage_ShopDetail : System.Web.UI.Page
     private string ReplaceLinks(string content, int gid)
     {
         //正则替换内容中所有a标签为文字链接地址
-        string strpic = System.Text.RegularExpressions.Regex.Replace(content, "href=\"(.*?)\"", "href=\"" + GetUrl(gid) + "\" target='_bank'");
-        return strpic;
+        return System.Text.RegularExpressions.Regex.Replace(content, "href=\"(.*?)\"", "href=\"" + GetUrl(gid) + "\" target='_bank'");
     }
 
     private string GetUrl(int gid)

@@ -153,8 +153,7 @@ public partial class User_siteManage_cash : System.Web.UI.Page
             m.UserId = buser.GetLogin().UserID;
             m.PayId = EvreTix.Common.DataConverter.CLng(ddpay.SelectedValue);
             m.Lock = 1;
-            int j = baccount.GetInsert(m);
-            flag = j > 0 ? true : false;
+            flag = baccount.GetInsert(m) > 0;
         }
         if (flag == true)
         {

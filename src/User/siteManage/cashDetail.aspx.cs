@@ -68,16 +68,14 @@ public partial class User_siteManage_cashDetail : System.Web.UI.Page
     private void Bind()
     {
         int CurrentPage;
-        int Number = 0;
         if (Request.Form["DropDownList1"] != null)
         {
-            Number = DataConverter.CLng(Request.Form["DropDownList1"]);
+            CurrentPage = DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            Number = DataConverter.CLng(Request.QueryString["CurrentPage"]);
+            CurrentPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
-        CurrentPage = Number;
         if (CurrentPage <= 0)
             CurrentPage = 1;
         M_UserInfo info = buser.GetLogin();
@@ -108,13 +106,10 @@ public partial class User_siteManage_cashDetail : System.Web.UI.Page
         Allnum.Text = dt.Rows.Count.ToString();
         int pagecount;
         int backnum;
-        int nextpage;
         int downpage;
         int endpage;
         pagecount = pds.PageCount;
-        int i = pds.CurrentPageIndex;
         backnum = CurrentPage - 1;
-        nextpage = CurrentPage + 1;
         downpage = CurrentPage + 1;
         endpage = pagecount;
         if (pagecount <= CurrentPage)
@@ -157,11 +152,11 @@ public partial class User_siteManage_cashDetail : System.Web.UI.Page
         PageSize.Text = pagecount.ToString();
         txtPage.Text = pds.PageSize.ToString();
         DropDownList1.Items.Clear();
-        for (i = 1; i <= pagecount; i++)
+        for (int i = 1; i <= pagecount; i++)
         {
             DropDownList1.Items.Add(i.ToString());
         }
-        for (i = 0; i < DropDownList1.Items.Count; i++)
+        for (int i = 0; i < DropDownList1.Items.Count; i++)
         {
             if (DropDownList1.Items[i].Value == Nowpage.Text)
             {

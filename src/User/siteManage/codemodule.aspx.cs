@@ -27,7 +27,6 @@ public partial class User_siteManage_codemodule : System.Web.UI.Page
                 hfid.Value = model.Id.ToString();
             }
             string _SiteUrl = SiteConfig.SiteInfo.SiteUrl;
-            M_UserInfo userinfo = buser.GetLogin();
             if (_SiteUrl.Substring(_SiteUrl.Length - 1, 1) != "/")
             {
                 _SiteUrl += "/";

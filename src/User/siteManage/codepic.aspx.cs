@@ -46,16 +46,15 @@ public partial class User_siteManage_codepic : System.Web.UI.Page
 
     private void Bind()
     {
-        int currentPage = 0;
+        int CurrentPage;
         if (Request.Form["DropDownList1"] != null)
         {
-            currentPage = DataConverter.CLng(Request.Form["DropDownList1"]);
+            CurrentPage = DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            currentPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
+            CurrentPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
-        int CurrentPage = currentPage;
 
         if (CurrentPage <= 0) { CurrentPage = 1; }
         string[] Size = ddSize.SelectedValue.Split('X');

@@ -45,7 +45,7 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
                 DataRow dr = dt.NewRow();
                 dr["OrderNo"] = order.OrderNo;
                 dr["userid"] = order.UserId;
-                if (info.UserID == DataConverter.CLng(order.ParentUser))
+                if (info.UserID == order.ParentUser)
                 {
                     dr["type"] = "下级";
                     dr["profileMoney"] = order.ParentRebate.ToString() + " 元";
@@ -67,7 +67,7 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
                 {
                     dr["state"] = "失效";
                 }
-                M_UserInfo userinfo = buser.GetUserByUserID(DataConverter.CLng(order.UserId));
+                M_UserInfo userinfo = buser.GetUserByUserID(order.UserId);
                 if (userinfo != null && userinfo.UserID > 0)
                 {
                     dr["regdate"] = userinfo.RegTime.ToShortDateString();
@@ -134,16 +134,14 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
             }
         }
         int currpage;
-        int itemp;
         if (Request.Form["DropDownList1"] != null)
         {
-            itemp = DataConverter.CLng(Request.Form["DropDownList1"]);
+            currpage = DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            itemp = DataConverter.CLng(Request.QueryString["CurrentPage"]);
+            currpage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
-        currpage = itemp;
         if (currpage <= 0)
             currpage = 1;
 
@@ -175,7 +173,6 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
 
         int _totalPage, _Previouspage, _Nextpage, _LastPage;
         _totalPage = objPds.PageCount;
-        int m_CurrentPageIndex = objPds.CurrentPageIndex;
         _Previouspage = currpage - 1;
         _Nextpage = currpage + 1;
         _LastPage = _totalPage;
@@ -245,8 +242,7 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
     /// </summary>
     private List<M_RebateOrder> GetparOrders(int userid, int day, int state, DateTime dt)
     {
-        List<M_RebateOrder> orders = brebate.GetSelectByparentUser(userid, state, day, dt);
-        return orders;
+        return brebate.GetSelectByparentUser(userid, state, day, dt);
     }
 
     /// <summary>
@@ -254,8 +250,7 @@ public partial class User_siteManage_formlist : System.Web.UI.Page
     /// </summary>
     private List<M_RebateOrder> GetnexparOrders(int userid, int day, int state, DateTime dt)
     {
-        List<M_RebateOrder> orders = brebate.GetSelectByparentPUser(userid, state, day, dt);
-        return orders;
+        return brebate.GetSelectByparentPUser(userid, state, day, dt);
     }
 
     /// <summary>

@@ -23,8 +23,7 @@ public partial class User_siteManage_forms : System.Web.UI.Page
         M_UserInfo info = buser.GetLogin();
         if (info != null && info.UserID>0)
         {
-            DateTime MyTime = System.DateTime.Now;
-            DateTime dt = DataConverter.CDate(MyTime.ToShortDateString());
+            DateTime dt = DataConverter.CDate(DateTime.Now.ToShortDateString());
             List<M_RebateOrder> order = GetparOrders(info.UserID, 1,dt);
             List<M_RebateOrder> order2 = GetnexparOrders(info.UserID, 1, dt);
             torder.NavigateUrl = "formlist.aspx?type=par&data=1&time=" + dt;
@@ -150,13 +149,11 @@ public partial class User_siteManage_forms : System.Web.UI.Page
     }
     private List<M_RebateOrder> GetparOrders(int userid,int day,DateTime dt) 
     {
-        List<M_RebateOrder> order=bre.GetSelectByparentUser(userid,-1,day,dt);//获取表中你是上级的
-        return order;
+        return bre.GetSelectByparentUser(userid,-1,day,dt);//获取表中你是上级的
     }
     private List<M_RebateOrder> GetnexparOrders(int userid, int day,DateTime dt) 
     {
-        List<M_RebateOrder> order = bre.GetSelectByparentPUser(userid, -1, day,dt);//获取表中你是上上级的
-        return order;
+        return bre.GetSelectByparentPUser(userid, -1, day,dt);//获取表中你是上上级的
 
     }
 

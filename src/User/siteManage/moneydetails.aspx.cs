@@ -63,8 +63,7 @@ public partial class User_siteManage_moneydetails : System.Web.UI.Page
     /// </summary>
     private List<M_RebateOrder> GetparOrders(int userid, int day, int state, DateTime dt)
     {
-        List<M_RebateOrder> orders = brebate.GetSelectByparentUser(userid, state, day, dt);
-        return orders;
+        return brebate.GetSelectByparentUser(userid, state, day, dt);
     }
 
     /// <summary>
@@ -72,8 +71,7 @@ public partial class User_siteManage_moneydetails : System.Web.UI.Page
     /// </summary>
     private List<M_RebateOrder> GetnexparOrders(int userid, int day, int state, DateTime dt)
     {
-        List<M_RebateOrder> orders = brebate.GetSelectByparentPUser(userid, state, day, dt);
-        return orders;
+        return brebate.GetSelectByparentPUser(userid, state, day, dt);
     }
     private void Bind()
     {
@@ -93,16 +91,14 @@ public partial class User_siteManage_moneydetails : System.Web.UI.Page
             rebate = GetAll(userinfo.UserID, -3, 1, DateTime.Now);
         }
         int currpage;
-        int itemp;
         if (Request.Form["DropDownList1"] != null)
         {
-            itemp = DataConverter.CLng(Request.Form["DropDownList1"]);
+            currpage = DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            itemp = DataConverter.CLng(Request.QueryString["CurrentPage"]);
+            currpage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
-        currpage = itemp;
         if (currpage <= 0)
             currpage = 1;
         DataTable dt = GetDatatable(rebate, userinfo);
@@ -132,7 +128,6 @@ public partial class User_siteManage_moneydetails : System.Web.UI.Page
 
         int _totalPage, _Previouspage, _Nextpage, _LastPage;
         _totalPage = objPds.PageCount;
-        int m_CurrentPageIndex = objPds.CurrentPageIndex;
         _Previouspage = currpage - 1;
         _Nextpage = currpage + 1;
         _LastPage = _totalPage;
@@ -211,7 +206,7 @@ public partial class User_siteManage_moneydetails : System.Web.UI.Page
             {
                 if (order.OrderState != 0 && order.OrderState != 1) continue;
                 DataRow dr = dt.NewRow();
-                if (info.UserID == DataConverter.CLng(order.ParentUser))
+                if (info.UserID == order.ParentUser)
                 {
                     dr["type"] = "下级佣金";
                     dr["profileMoney"] = order.ParentRebate.ToString() + " 元";

@@ -59,17 +59,15 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
     private void Bind()
     {
         int intCurrentPage;
-        int id = 0;
 
         if (Request.Form["DropDownList1"] != null)
         {
-            id = EvreTix.Common.DataConverter.CLng(Request.Form["DropDownList1"]);
+            intCurrentPage = EvreTix.Common.DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            id = EvreTix.Common.DataConverter.CLng(Request.QueryString["CurrentPage"]);
+            intCurrentPage = EvreTix.Common.DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
-        intCurrentPage = id;
         if (intCurrentPage <= 0)
         {
             intCurrentPage = 1;
@@ -102,11 +100,9 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
             rep.DataBind();
             Allnum.Text = dt.Rows.Count.ToString();
 
-            int pageCount;                            //总页数
-            int CurrentPageIndex = objPds.CurrentPageIndex;  //当前页
+            int pageCount = objPds.PageCount;         //总页数
             int backnum = intCurrentPage - 1;   //上一页
             int nextnum = intCurrentPage + 1;   //下一页
-            int totalpages = pageCount = objPds.PageCount;
 
             if (pageCount <= intCurrentPage)
             {
@@ -143,7 +139,7 @@ public partial class User_siteManage_shoplist : System.Web.UI.Page
             {
                 Downpage.Text = "下一页";
             }
-            Endpage.Text = "<a href=?Currentpage=" + totalpages + "&txtPage=" + objPds.PageSize + "&sid=" + sid + ">尾页</a>";
+            Endpage.Text = "<a href=?Currentpage=" + pageCount + "&txtPage=" + objPds.PageSize + "&sid=" + sid + ">尾页</a>";
             Nowpage.Text = intCurrentPage.ToString();
             PageSize.Text = pageCount.ToString();
             txtPage.Text = objPds.PageSize.ToString();

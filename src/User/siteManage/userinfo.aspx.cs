@@ -87,9 +87,7 @@ public partial class User_siteManage_userinfo : System.Web.UI.Page
                     }
                     if (EvreTix.Common.DataConverter.CBool(api.data.config.Discuz))
                     {
-                        int x;
-                        x = ucApi.Func.uc_user_checkname(info.UserName);
-                        if (x == -3)
+                        if (ucApi.Func.uc_user_checkname(info.UserName) == -3)
                         {
                             ucApi.Func.uc_user_edit(info.UserName, "", TxtPassword.Text.Trim(), info.Email, true);
                         }
@@ -122,8 +120,7 @@ public partial class User_siteManage_userinfo : System.Web.UI.Page
                 }
                 else
                 {
-                    bool n = buser.UpDateUser(info);
-                    if (n)
+                    if (buser.UpDateUser(info))
                     {
                         ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script language=javascript>alert('修改成功!');</script>");
                     }
@@ -144,7 +141,7 @@ public partial class User_siteManage_userinfo : System.Web.UI.Page
     {
         if (uinfo.Email != txtmail.Text && !EvreTix.Components.SiteConfig.UserConfig.EnableMultiRegPerEmail)
         {
-            if (buser.IsExistMail(txtmail.Text.ToString()))
+            if (buser.IsExistMail(txtmail.Text))
             {
                 ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script>alert('Email已被他人注册，请输入不同的Email');</script>");
                 return true;

@@ -25,8 +25,7 @@ public partial class User_siteManage_xiaxian : System.Web.UI.Page
             {
                 
                 
-                DateTime MyTime = System.DateTime.Now;
-                DateTime dt = DataConverter.CDate(MyTime.ToShortDateString());
+                DateTime dt = DataConverter.CDate(DateTime.Now.ToShortDateString());
                 DataTable users = GetUsers(info.UserID, 1,dt);
                 int usersecond = GetpaUsernum(users,1,dt);
                 tapasite.Text = users.Rows.Count.ToString();
@@ -100,8 +99,7 @@ public partial class User_siteManage_xiaxian : System.Web.UI.Page
     }
     private DataTable GetUsers(int userid,int day,DateTime time)
     {
-        DataTable dt=bpage.GetSelectByparentUserid(userid,day,time);
-        return dt;
+        return bpage.GetSelectByparentUserid(userid,day,time);
     }
     private int GetpaUsernum(DataTable dt,int day,DateTime time)
     {
@@ -110,8 +108,7 @@ public partial class User_siteManage_xiaxian : System.Web.UI.Page
         {
             foreach (DataRow dr in dt.Rows)
             {
-                DataTable temp = bpage.GetSelectByparentUserid(DataConverter.CLng(dr["userid"]),day,time);
-                num += temp.Rows.Count;
+                num += bpage.GetSelectByparentUserid(DataConverter.CLng(dr["userid"]),day,time).Rows.Count;
                 
             }
         }

@@ -21,7 +21,6 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         buser.CheckIsLogin(GetPath());
-        buser.GetLogin();
 
         if (!IsPostBack)
         {
@@ -46,14 +45,12 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
 
     private DataTable GetUsers(int userid, int day, DateTime time)
     {
-        DataTable dt = bpage.GetSelectByparentUserid(userid, day, time);
-        return dt;
+        return bpage.GetSelectByparentUserid(userid, day, time);
     }
 
     private DataTable GetpaUsers(DataTable dt, int day, DateTime time)
     {
         DataTable dt1 = dt.Clone();
-        dt1.Rows.Clear();
         if (dt != null && dt.Rows.Count > 0)
         {
             foreach (DataRow dr in dt.Rows)
@@ -186,18 +183,17 @@ public partial class User_siteManage_xiaxianDetail : System.Web.UI.Page
         {
             //只列出自己下级的下线
             if (GetUsers(muser.UserID, -3, DateTime.Now).Select("userid=" + userid).Length > 0)
-                dt = AddDataTable((GetUsers(userid, day, DataConverter.CDate(time))),"下下级");
+                dt = AddDataTable(GetUsers(userid, day, DataConverter.CDate(time)), "下下级");
         }
-        int currentPage = 0;
+        int CurrentPage;
         if (Request.Form["DropDownList1"] != null)
         {
-            currentPage = DataConverter.CLng(Request.Form["DropDownList1"]);
+            CurrentPage = DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            currentPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
+            CurrentPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
-        int CurrentPage = currentPage;
 
         if (CurrentPage <= 0) { CurrentPage = 1; }
 
